@@ -1,0 +1,18 @@
+using LORROTEC.L2.FrontEnd.DealingRest.Requests;
+using LORROTEC.L2.FrontEnd.DealingRest.Responses;
+
+namespace LORROTEC.L2.FrontEnd.DealingRest.Services
+{
+    /// <summary>
+    /// Margin valuation for an account and deal reference; there is no Begin/End form, only the
+    /// throwing and Try forms.
+    /// </summary>
+    public interface IFlexibleMarginsService
+    {
+        MarginValuationResponse FlexibleMargins(IFlexibleMarginRequest IFlex);
+        /// <summary>
+        /// False means output holds no valid valuation.
+        /// </summary>
+        bool TryFlexibleMargins(IFlexibleMarginRequest IFlex, out MarginValuationResponse output);
+    }
+}
