@@ -4,6 +4,16 @@ namespace LORROTEC.L2.FrontEnd.DealingRest.Exceptions
     using RestSharp;
 
     /// <summary>
+    /// Base of the typed exceptions, so a caller can catch any failed call in one clause.
+    /// </summary>
+    public class RestfulException : Exception
+    {
+        public RestfulException(string message, Exception innerException) : base(message, innerException)
+        {
+        }
+    }
+
+    /// <summary>
     /// Carries the raw response together with the error body deserialised into TErrorResponse, so
     /// callers can inspect both.
     /// </summary>

@@ -1,0 +1,106 @@
+using System;
+using System.Collections.Generic;
+using LORROTEC.L2.FrontEnd.DealingRest.Environments;
+using LORROTEC.L2.FrontEnd.DealingRest.Exceptions;
+using LORROTEC.L2.FrontEnd.DealingRest.TokenManagement;
+using Newtonsoft.Json;
+using RestSharp;
+
+namespace LORROTEC.L2.FrontEnd.DealingRest.Services
+{
+    /// <summary>
+    /// Builds, sends and reads the calls of one service: the body is written with Newtonsoft so
+    /// JsonProperty and JsonIgnore hold, and a failed status becomes a RestfulException carrying
+    /// the error body.
+    /// </summary>
+    public abstract class DealingRestGenericService<TRequest, TResponse, TErrorResponse> : DealingRestService
+        where TErrorResponse : class
+    {
+        private readonly EvleZaRestEnvironment _dealingRestEnvironment;
+        private readonly EvleZaRestWebProxy _dealingRestWebProxy;
+        private readonly EvleZaRestUserAgent _dealingRestUserAgent;
+        private readonly IRestfulTokenManager _tokenManager;
+
+        protected DealingRestGenericService(EvleZaRestEnvironment dealingRestEnvironment, EvleZaRestWebProxy dealingRestWebProxy,
+            EvleZaRestUserAgent dealingRestUserAgent, IRestfulTokenManager tokenManager)
+        {
+            _dealingRestEnvironment = dealingRestEnvironment;
+            _dealingRestWebProxy = dealingRestWebProxy;
+            _dealingRestUserAgent = dealingRestUserAgent;
+            _tokenManager = tokenManager;
+        }
+
+        protected EvleZaRestEnvironment DealingRestEnvironment => _dealingRestEnvironment;
+
+        public IRestfulTokenManager TokenManager => _tokenManager;
+
+        /// <summary>
+        /// One header parameter per token; null tokens (no token could be had) give none.
+        /// </summary>
+        protected IList<Parameter> GetParameters(IEnumerable<RestfulSecurityToken> securityTokens)
+        {
+            var parameters = new List<Parameter>();
+            if (securityTokens == null) return parameters;
+            foreach (var securityToken in securityTokens)
+            {
+                parameters.Add(new Parameter(securityToken.Parameter.Name, securityToken.Parameter.Value, ParameterType.HttpHeader));
+            }
+            return parameters;
+        }
+
+        protected RestRequest GetRestRequest(string resource, Method method, object body, IEnumerable<Parameter> parameters = null)
+        {
+            var restRequest = new RestRequest(resource, method);
+            restRequest.AddHeader("Accept", "application/json");
+            if (parameters != null)
+            {
+                foreach (var parameter in parameters)
+                {
+                    restRequest.AddParameter(parameter);
+                }
+            }
+            // A GET carries no body.
+            if (body != null && method != Method.GET)
+            {
+                restRequest.AddParameter("application/json", JsonConvert.SerializeObject(body), ParameterType.RequestBody);
+            }
+            return restRequest;
+        }
+
+        protected RestResponse GetRestResponse(RestRequest restRequest, RestBaseUrls restBaseUrl)
+        {
+            var restClient = new RestClient(_dealingRestEnvironment.BaseUrl.TrimEnd('/') + "/" + restBaseUrl)
+            {
+                Proxy = _dealingRestWebProxy.WebProxy,
+                UserAgent = _dealingRestUserAgent.UserAgent
+            };
+            return (RestResponse)restClient.Execute(restRequest);
+        }
+
+        /// <summary>
+        /// Throws RestfulException&lt;TErrorResponse&gt; for any status outside 2xx, or when no
+        /// answer came; its ErrorResponse is never null.
+        /// </summary>
+        protected TResponse ProcessRestResponse(RestResponse restResponse)
+        {
+            var statusCode = (int)restResponse.StatusCode;
+            if (statusCode >= 200 && statusCode < 300)
+            {
+                return string.IsNullOrEmpty(restResponse.Content)
+                    ? Activator.CreateInstance<TResponse>()
+                    : JsonConvert.DeserializeObject<TResponse>(restResponse.Content);
+            }
+            TErrorResponse errorResponse = null;
+            try
+            {
+                errorResponse = JsonConvert.DeserializeObject<TErrorResponse>(restResponse.Content ?? string.Empty);
+            }
+            catch (JsonException)
+            {
+            }
+            throw new RestfulException<TErrorResponse>(restResponse, errorResponse ?? Activator.CreateInstance<TErrorResponse>(),
+                $"{restResponse.ResponseUri} answered {statusCode} {restResponse.StatusDescription} {restResponse.ErrorMessage}".Trim(),
+                restResponse.ErrorException);
+        }
+    }
+}

@@ -1,0 +1,74 @@
+using System;
+using LORROTEC.L2.FrontEnd.DealingRest.Environments;
+using LORROTEC.L2.FrontEnd.DealingRest.Exceptions;
+using LORROTEC.L2.FrontEnd.DealingRest.Requests;
+using LORROTEC.L2.FrontEnd.DealingRest.Responses;
+using LORROTEC.L2.FrontEnd.DealingRest.Responses.MarketDTO;
+using LORROTEC.L2.FrontEnd.DealingRest.TokenManagement;
+using L2.GeneralFunctionLibrary.Logger;
+
+namespace LORROTEC.L2.FrontEnd.DealingRest.Services
+{
+    /// <summary>
+    /// Sends any of the flexible-margin requests to its own endpoint and verb, with the same single
+    /// renew-and-retry rule as ReverseTradeService, then hands the outcome to the request's
+    /// callback.
+    /// </summary>
+    public class FlexibleMarginsService : DealingRestGenericService<IFlexibleMarginRequest, MarginValuationResponse, GlobalErrorsResponse>,
+        IFlexibleMarginsService
+    {
+        public delegate void FlexibleMarginRepsonseDelegate(MarginValuationResponseWrapper response);
+
+        public FlexibleMarginsService(EvleZaRestEnvironment dealingRestEnvironment, EvleZaRestWebProxy dealingRestWebProxy,
+            EvleZaRestUserAgent dealingRestUserAgent, IRestfulTokenManager tokenManager)
+            : base(dealingRestEnvironment, dealingRestWebProxy, dealingRestUserAgent, tokenManager)
+        {
+        }
+
+        private MarginValuationResponse FlexibleMarginsCore(IFlexibleMarginRequest IFlex)
+        {
+            var securityTokens = TokenManager.GetSecurityTokens(IFlex.Account, false);
+            var parameters = GetParameters(securityTokens);
+            var restRequest = GetRestRequest(IFlex.Endpoint, IFlex.MethodType, IFlex, parameters);
+            var restResponse = GetRestResponse(restRequest, RestBaseUrls.deal);
+            return ProcessRestResponse(restResponse);
+        }
+
+        public MarginValuationResponse FlexibleMargins(IFlexibleMarginRequest IFlex)
+        {
+            MarginValuationResponse response;
+            try
+            {
+                response = FlexibleMarginsCore(IFlex);
+            }
+            catch (RestfulException<GlobalErrorsResponse> restfulException)
+            {
+                if (!AccountSecurityToken.IsAccountTokenInvalid<GlobalErrorsResponse>(restfulException.RestResponse.StatusCode,
+                    restfulException.ErrorResponse.GlobalErrors))
+                {
+                    throw;
+                }
+                TokenManager.RenewSecurityTokens();
+                response = FlexibleMarginsCore(IFlex);
+            }
+            IFlex.CallBack?.Invoke(new MarginValuationResponseWrapper(true, response, IFlex.CallBack));
+            return response;
+        }
+
+        public bool TryFlexibleMargins(IFlexibleMarginRequest IFlex, out MarginValuationResponse output)
+        {
+            try
+            {
+                output = FlexibleMargins(IFlex);
+                return true;
+            }
+            catch (Exception ex)
+            {
+                Logger.LogError("Flexible margins service exception", ex);
+                output = null;
+                IFlex.CallBack?.Invoke(new MarginValuationResponseWrapper(false, null, IFlex.CallBack));
+                return false;
+            }
+        }
+    }
+}

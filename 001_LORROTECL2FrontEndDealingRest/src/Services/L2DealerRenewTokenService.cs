@@ -1,0 +1,45 @@
+using System;
+using LORROTEC.L2.FrontEnd.DealingRest.Environments;
+using LORROTEC.L2.FrontEnd.DealingRest.Requests;
+using LORROTEC.L2.FrontEnd.DealingRest.Responses;
+using LORROTEC.L2.FrontEnd.DealingRest.TokenManagement;
+using RestSharp;
+
+namespace LORROTEC.L2.FrontEnd.DealingRest.Services
+{
+    /// <summary>
+    /// Renews the dealer tokens: the server retires the ones sent and answers with fresh ones.
+    /// </summary>
+    public class L2DealerRenewTokenService : DealingRestGenericService<AuthenticationRequest, L2DealerAuthenticationResponse, GlobalErrorsResponse>, IL2DealerRenewTokenService
+    {
+        private readonly DealingRestAsync<AuthenticationRequest, L2DealerAuthenticationResponse> _renewTokenAsync;
+
+        public L2DealerRenewTokenService(EvleZaRestEnvironment dealingRestEnvironment, EvleZaRestWebProxy dealingRestWebProxy,
+            EvleZaRestUserAgent dealingRestUserAgent, IRestfulTokenManager tokenManager)
+            : base(dealingRestEnvironment, dealingRestWebProxy, dealingRestUserAgent, tokenManager)
+        {
+            _renewTokenAsync = RenewToken;
+        }
+
+        public IAsyncResult BeginRenewToken(AuthenticationRequest authenticationRequest, AsyncCallback asyncCallback, object state)
+        {
+            return _renewTokenAsync.BeginInvoke(authenticationRequest, asyncCallback, state);
+        }
+
+        public L2DealerAuthenticationResponse EndRenewToken(IAsyncResult asyncResult)
+        {
+            return _renewTokenAsync.EndInvoke(asyncResult);
+        }
+
+        public L2DealerAuthenticationResponse RenewToken(AuthenticationRequest authenticationRequest)
+        {
+            // Sent with the tokens already held, so the server can retire them; the answer's tokens replace them.
+            var restRequest = GetRestRequest("session/renew", Method.POST, authenticationRequest, GetParameters(TokenManager.GetCachedSecurityTokens()));
+            var restResponse = GetRestResponse(restRequest, RestBaseUrls.deal);
+            var processedResponse = ProcessRestResponse(restResponse);
+            TokenManager.ProcessSecurityTokens(processedResponse.CurrentAccountId, restResponse.Headers);
+            DealingRestEnvironment.IsLoggedIn = true;
+            return processedResponse;
+        }
+    }
+}
