@@ -1,21 +1,14 @@
 #!/usr/bin/env bash
-# Installs what is missing (Mono, Xvfb), builds the solution and runs all tests under Mono.
+# Builds (build.sh) and runs all tests under Mono and Xvfb, with the stand-in dealing server
+# started for them.
 # Prints a last line "N passed, N failed" and exits non-zero on any failure.
 set -euo pipefail
 cd "$(dirname "$0")"
-missing=()
-for package in mono-devel libmono-system-windows-forms4.0-cil ca-certificates-mono xvfb xauth; do
-  dpkg -s "$package" >/dev/null 2>&1 || missing+=("$package")
-done
-if [ ${#missing[@]} -gt 0 ]; then
-  apt-get update -qq
-  DEBIAN_FRONTEND=noninteractive apt-get install -y -qq "${missing[@]}" >/dev/null
-fi
-dotnet build LORROTEC.L2.FrontEnd.slnx -c Release -nologo -v q
+bash build.sh
 packages=$(dotnet nuget locals global-packages -l | sed 's/^global-packages: //')
 runner="$packages/xunit.runner.console/2.9.3/tools/net472/xunit.console.exe"
 set +e
-xvfb-run -a mono "$runner" tests/bin/Release/net48/LORROTEC.L2.FrontEnd.Tests.dll -noappdomain | tee /tmp/xunit-$$.log
+bash stubs/DealingServer/run.sh xvfb-run -a mono "$runner" tests/bin/Release/net48/LORROTEC.L2.FrontEnd.Tests.dll -noappdomain | tee /tmp/xunit-$$.log
 status=${PIPESTATUS[0]}
 set -e
 summary=$(grep -o 'Total: [0-9]*, Errors: [0-9]*, Failed: [0-9]*, Skipped: [0-9]*' /tmp/xunit-$$.log | tail -1)

@@ -47,6 +47,7 @@ namespace LORROTEC.L2.FrontEnd.DealingRest.Services
             var securityTokens = TokenManager.GetSecurityTokens(reverseTradeValidationRequest.AccountId, false);
             var parameters = GetParameters(securityTokens);
             var restRequest = GetRestRequest("getOrderDetails", Method.POST, reverseTradeValidationRequest, parameters);
+            restRequest.AddQueryParameter("accountId", reverseTradeValidationRequest.AccountId);
             var restResponse = GetRestResponse(restRequest, RestBaseUrls.deal);
             var processedResponse = ProcessRestResponse(restResponse);
             return processedResponse;

@@ -1,0 +1,84 @@
+// The caller's part of the dealing REST library, as the L2 front end plays it: the host's session
+// first, then each job through RestfulFactory. Usage: DealingRestExample [--ldap]
+using System;
+using System.Linq;
+using L2.Business.Rest.Comms;
+using L2.Business.Rest.Session;
+using L2.Business.Rest.Utils;
+using LORROTEC.L2.FrontEnd.DealingRest.Environments;
+using LORROTEC.L2.FrontEnd.DealingRest.Factory;
+using LORROTEC.L2.FrontEnd.DealingRest.Requests;
+using LORROTEC.L2.FrontEnd.DealingRest.Services;
+using LORROTEC.L2.FrontEnd.DealingRest.TokenManagement;
+using Newtonsoft.Json;
+
+namespace DealingRestExample
+{
+    public static class Program
+    {
+        private static void Show(string job, object result) =>
+            Console.WriteLine(job + ": " + (result is string ? result : JsonConvert.SerializeObject(result)));
+
+        private static string Tokens(IRestfulTokenManager tokenManager) =>
+            string.Join(", ", tokenManager.GetCachedSecurityTokens().Select(t => $"{t.Parameter.Name} for {t.Identifier}"));
+
+        public static void Main(string[] args)
+        {
+            var ldap = args.Contains("--ldap");
+            RestAPI.Instance = new RestAPI { LoginModeLDAP = ldap, LoginState = Login.LoginStates.LoggedOut };
+            MainSessionView.Instance = new MainSessionView
+            {
+                SecureLoginData = new LoginSecure
+                {
+                    Username = LoginSecure.ConvertToSecureString(ldap ? "ldapdealer" : "dealer1"),
+                    Password = LoginSecure.ConvertToSecureString(ldap ? "ldapsecret" : "secret1")
+                }
+            };
+            MainSessionView.SessionState = new SessionStateModel
+            {
+                SessionEnvironment = new L2.Business.Rest.Session.Environment { Name = "Demo" },
+                CurrentAccount = new Account { AccountId = "ACC1" }
+            };
+
+            var factory = RestfulFactory.GetInstance;
+            var tokenManager = (RestfulTokenManager)factory.TokenManager;
+            Show("R1 set-up", $"{factory.Environment.GetType().Name} at {factory.Environment.BaseUrl}, {tokenManager.GetType().Name}");
+            tokenManager.Login();
+            Show("R2 log in", Tokens(tokenManager));
+            tokenManager.RenewSecurityTokens();
+            Show("R3 renew", Tokens(tokenManager));
+            tokenManager.GetSecurityTokens("ACC2", false);
+            Show("R4 tokens for ACC2", Tokens(tokenManager));
+            tokenManager.GetSecurityTokens("ACC1", true);
+            Show("R4 tokens for ACC1 (no switch)", Tokens(tokenManager));
+
+            var validation = factory.CreateService<ReverseTradeValidationService>();
+            validation.ReverseTradeValidation(new ReverseTradeValidationRequest("ACC1", "03-12-2026", "ORD1003"));
+            Show("R7 validate reversal of ORD1003", "valid");
+            var reverse = factory.CreateService<ReverseTradeService>();
+            reverse.ReverseTrade(new ReverseTradeRequest("dealer1", "ACC1", "ORD1003", "03-12-2026"));
+            Show("R6 reverse ORD1003", "done");
+            reverse.EndReverseTrade(reverse.BeginReverseTrade(new ReverseTradeRequest("dealer1", "ACC1", "ORD1002", "02-12-2026"), null, null));
+            Show("R6 reverse ORD1002 (Begin/End)", "done");
+
+            var agreements = factory.CreateService<AgreementsService, AgreementsEnvironment>();
+            Show("R8 unsigned agreements of CL001", agreements.GetUnsignedAgreements(new UnsignedAgreementsRequest("CL001")).HasUnsignedAgreements);
+
+            var margins = factory.CreateService<FlexibleMarginsService>();
+            var create = new FlexibleMarginCreateOTCOPRequest
+            {
+                Account = "ACC1", Epic = "UA.D.AAPL.CASH.IP", Direction = "BUY", Size = "5", Level = "150", GuaranteedStop = "true",
+                CallBack = wrapper => Show("R9 callback", wrapper.Success)
+            };
+            Show("R9 margin of a new OTC position", margins.FlexibleMargins(create));
+            var amend = new FlexibleMarginAmendDMAWORequest { Account = "ACC1", DealId = "DIAAA1", OrderSize = "20", Level = "150.5" };
+            Show("R9 margin of amending DIAAA1", margins.FlexibleMargins(amend));
+
+            var fundamentals = new ReutersFundamentalsService().GetFundaForSymbol("UA.D.AAPL.CASH.IP");
+            Show("R15 fundamentals", fundamentals?.fundamentals.companyDescription);
+
+            tokenManager.Logout();
+            Show("R5 log out", $"logged in: {factory.Environment.IsLoggedIn}, tokens: [{Tokens(tokenManager)}]");
+        }
+    }
+}
