@@ -74,6 +74,24 @@ namespace DealingRestExample
             var amend = new FlexibleMarginAmendDMAWORequest { Account = "ACC1", DealId = "DIAAA1", OrderSize = "20", Level = "150.5" };
             Show("R9 margin of amending DIAAA1", margins.FlexibleMargins(amend));
 
+            var charges = factory.CreateService<EstimateChargesService>();
+            var estimate = charges.EstimateCharges(new StockbrokingChargeEstimateL2Request("KA.D.VOD.CASH.IP", "BUY", "0.72", "GBP", "1000", "ACC1", "L2"));
+            Show("R10 charges of buying 1000 KA.D.VOD.CASH.IP at 0.72", estimate.TotalChargesAndCommissionTradeCurrency);
+            var orderSize = factory.CreateService<EstimateOrderSizeService>();
+            var sized = orderSize.EstimateOrderSize(new StockbrokingEstimateOrderSizeL2Request("UA.D.AAPL.CASH.IP", "BUY", "150", "USD", "1000", "GBP", "ACC1"));
+            Show("R11 order size for 1000 GBP of UA.D.AAPL.CASH.IP at 150", $"{sized.Size}, total {JsonConvert.SerializeObject(sized.Charges.TotalUsersBaseCurrency)}");
+            var today = DateTime.Today.ToString("dd/MM/yyyy", System.Globalization.CultureInfo.InvariantCulture);
+            var history = factory.CreateService<LedgerHistoryService>().LedgerHistory(new LedgerHistoryRequest("ACC1", "01/12/2026", today, 1, 10));
+            Show("R12 ledger history of ACC1", string.Join(", ", history.Payload.TxnHistory.Select(t => $"{t.TradeDate} {t.SummaryCode} {t.OrderID}")));
+            var historyV2 = factory.CreateService<LedgerHistoryService2>().LedgerHistory(new LedgerHistoryRequest("ACC1", "01/12/2026", today, 2, 2));
+            Show("R12 ledger history v2, page 2 of 2 rows", string.Join(", ", historyV2.Payload.TxnHistory.Select(t => $"{t.TradeDate} {t.SummaryCode} {t.OrderID} {t.TradeValue}")));
+            var details = factory.CreateService<LedgerHistoryDetailsService>().LedgerHistoryDetails(new LedgerHistoryDetailsRequest("ACC1", "01/12/2026", "ORD1001"));
+            Show("R13 ledger details of ORD1001", details.Payload.TxnDetails.Cash.Single().Narrative);
+            var detailsV2 = factory.CreateService<LedgerHistoryDetailsServiceV2>().LedgerHistoryDetails(new LedgerHistoryDetailsRequest("ACC1", today, "ORD1003"));
+            Show("R13 ledger details v2 of ORD1003's reversal", detailsV2.Payload.TxnDetails.Cash.Single().Narrative);
+            var market = factory.CreateService<MarketService>().MarketSummary(new MarketInfoRequest("ACC1", "KA.D.VOD.CASH.IP"));
+            Show("R14 market summary of KA.D.VOD.CASH.IP", market);
+
             var fundamentals = new ReutersFundamentalsService().GetFundaForSymbol("UA.D.AAPL.CASH.IP");
             Show("R15 fundamentals", fundamentals?.fundamentals.companyDescription);
 

@@ -60,6 +60,16 @@ namespace DealingServer
                     case "POST reverseTrade": return ReverseTrade(request, (string)body["accountID"], body, true);
                     case "POST getOrderDetails": return ReverseTrade(request, request.Query.TryGetValue("accountId", out var id) ? id : null, body, false);
                 }
+                switch (route)
+                {
+                    case "POST stockbroking/charges/estimate": return EstimateCharges(request, body);
+                    case "POST stockbroking/ordersize/estimate": return EstimateOrderSize(request, body);
+                    case "POST ledger/history": return LedgerHistory(request, body, "accountID");
+                    case "POST v2/ledger/history": return LedgerHistory(request, body, "accountId");
+                    case "POST ledger/history/details":
+                    case "POST v2/ledger/history/details": return LedgerHistoryDetails(request, body);
+                }
+                if (route.StartsWith("GET markets/")) return MarketSummary(request, route.Substring("GET markets/".Length));
                 const string agreements = "GET clientagreements/external/signAgreement/unsigned/";
                 if (route.StartsWith(agreements)) return Agreements(route.Substring(agreements.Length));
                 if (route.Contains(" v3/margin/")) return Margin(request, body, parts[1].Split('/'));
@@ -260,6 +270,163 @@ namespace DealingServer
                 depositDeltaTradeCcy = new { currencyCode = market.Currency, amount = delta },
                 depositDeltaAccountCcy = new { currencyCode = accountCurrency, amount = Math.Round(delta * _data.Rates[market.Currency] / _data.Rates[accountCurrency], 2) },
                 lrFee = new { currencyCode = market.Currency, amount = fee }
+            });
+        }
+
+        private static string Text(decimal value) => value.ToString(CultureInfo.InvariantCulture);
+
+        private object Money(decimal amount, string currency) => new { currencyCode = currency, amount = Math.Round(amount, 2) };
+
+        private decimal Convert(decimal amount, string from, string to) => amount * _data.Rates[from] / _data.Rates[to];
+
+        /// <summary>
+        /// Commission is the market's rate of the consideration, at least its minimum; a buy also
+        /// pays stamp duty. Totals are given in the market's currency and in the account's.
+        /// </summary>
+        private object Charges(Market market, Account account, string direction, decimal size, decimal level)
+        {
+            var consideration = size * level;
+            var commission = Math.Max(market.MinimumCommission, consideration * market.CommissionRate);
+            var stampDuty = direction == "BUY" ? Math.Round(consideration * market.StampDutyRate, 2) : 0m;
+            var charges = stampDuty > 0
+                ? new[] { new { key = "STAMP_DUTY", displayName = "Stamp duty", amount = stampDuty, currencyCode = market.Currency } }
+                : null;
+            var chargesAndCommission = commission + stampDuty;
+            var total = direction == "BUY" ? consideration + chargesAndCommission : consideration - chargesAndCommission;
+            return new
+            {
+                charges,
+                commission = new { key = "COMMISSION", displayName = "Commission", amount = Math.Round(commission, 2), currencyCode = market.Currency },
+                totalConsiderationTradeCurrency = Money(consideration, market.Currency),
+                totalChargesAndCommissionTradeCurrency = Money(chargesAndCommission, market.Currency),
+                totalTradeCurrency = Money(total, market.Currency),
+                totalConsiderationUsersBaseCurrency = Money(Convert(consideration, market.Currency, account.Currency), account.Currency),
+                totalChargesAndCommissionUsersBaseCurrency = Money(Convert(chargesAndCommission, market.Currency, account.Currency), account.Currency),
+                totalUsersBaseCurrency = Money(Convert(total, market.Currency, account.Currency), account.Currency)
+            };
+        }
+
+        /// <summary>
+        /// The account token and account of an account call, with the market it names; or the
+        /// failure to answer.
+        /// </summary>
+        private ProxyResponse CheckAccountAndMarket(ProxyRequest request, string accountId, string epic, out Account account, out Market market)
+        {
+            account = FindAccount(accountId);
+            market = FindMarket(epic);
+            if (FindAccountToken(request, accountId) == null) return Unauthorized();
+            if (account == null) return Error(404, "error.account.not-found");
+            return market == null ? Error(404, "error.market.not-found") : null;
+        }
+
+        private ProxyResponse EstimateCharges(ProxyRequest request, JObject body)
+        {
+            var failure = CheckAccountAndMarket(request, (string)body["accountId"], (string)body["epic"], out var account, out var market);
+            if (failure != null) return failure;
+            var size = Number(body, "size");
+            var level = Number(body, "level");
+            if (size == null || level == null) return Error(400, "error.request.size-and-level-required");
+            return Json(Charges(market, account, (string)body["direction"], size.Value, level.Value));
+        }
+
+        /// <summary>
+        /// The whole number of units that the consideration, in the market's currency, buys at the
+        /// order level, with the charges of that order.
+        /// </summary>
+        private ProxyResponse EstimateOrderSize(ProxyRequest request, JObject body)
+        {
+            var failure = CheckAccountAndMarket(request, (string)body["accountId"], (string)body["epic"], out var account, out var market);
+            if (failure != null) return failure;
+            var amount = Number(body, "considerationAmount");
+            var level = Number(body, "orderLevel");
+            var currency = (string)body["considerationCurrencyCode"] ?? market.Currency;
+            if (amount == null || level == null || level <= 0 || !_data.Rates.ContainsKey(currency)) return Error(400, "error.request.consideration-and-level-required");
+            var size = Math.Floor(Convert(amount.Value, currency, market.Currency) / level.Value);
+            return Json(new { size = Text(size), charges = Charges(market, account, (string)body["direction"], size, level.Value) });
+        }
+
+        private static readonly string[] DateFormats = { "dd/MM/yyyy", "dd-MM-yyyy", "yyyy-MM-dd" };
+
+        private static DateTime? Date(string text) =>
+            DateTime.TryParseExact(text, DateFormats, CultureInfo.InvariantCulture, DateTimeStyles.None, out var date) ? date : (DateTime?)null;
+
+        /// <summary>
+        /// The account's ledger rows traded from the start date to the end date, both included,
+        /// newest first, cut into pages of recordsPerPage; pageNumber counts from 1.
+        /// </summary>
+        private ProxyResponse LedgerHistory(ProxyRequest request, JObject body, string accountKey)
+        {
+            var accountId = (string)body["accountID"];
+            if (FindAccountToken(request, accountId) == null) return Unauthorized();
+            var account = FindAccount(accountId);
+            if (account == null) return Error(404, "error.account.not-found");
+            var start = Date((string)body["startDate"]);
+            var end = Date((string)body["endDate"]);
+            var page = (int?)body["pageNumber"] ?? 0;
+            var perPage = (int?)body["recordsPerPage"] ?? 0;
+            if (start == null || end == null) return Error(400, "error.request.invalid-date");
+            if (page < 1 || perPage < 1) return Error(400, "error.request.invalid-page");
+            var rows = account.Ledger.Where(r => Date((string)r["tradeDate"]) is DateTime d && d >= start && d <= end)
+                .OrderByDescending(r => Date((string)r["tradeDate"])).ToList();
+            var payload = new JObject
+            {
+                [accountKey] = accountId,
+                ["startDate"] = (string)body["startDate"],
+                ["endDate"] = (string)body["endDate"],
+                ["pagination"] = JObject.FromObject(new { page, recordsPerPage = perPage, pageCount = (rows.Count + perPage - 1) / perPage, totalRecordCount = rows.Count }),
+                ["txnHistory"] = new JArray(rows.Skip((page - 1) * perPage).Take(perPage))
+            };
+            return Json(new { success = true, payload });
+        }
+
+        /// <summary>
+        /// The ledger row of the order on its trade date, as the asset entry, and its consideration
+        /// as the cash entry.
+        /// </summary>
+        private ProxyResponse LedgerHistoryDetails(ProxyRequest request, JObject body)
+        {
+            var accountId = (string)body["accountID"];
+            if (FindAccountToken(request, accountId) == null) return Unauthorized();
+            var tradeDate = Date((string)body["tradeDate"]);
+            var row = FindAccount(accountId)?.Ledger.Find(r => (string)r["orderId"] == (string)body["orderId"] &&
+                (tradeDate == null || Date((string)r["tradeDate"]) == tradeDate));
+            if (row == null) return Error(404, "error.order.not-found");
+            var cash = new
+            {
+                accountId,
+                epic = (string)row["epic"],
+                marketName = (string)row["instrumentDesc"],
+                narrative = "Consideration of order " + (string)row["orderId"],
+                orderReference = (string)row["orderId"],
+                summaryCode = (string)row["summaryCode"],
+                tradeCurrency = (string)row["currency"],
+                tradeDate = (string)row["tradeDate"],
+                tradeValue = (string)row["tradeValue"]
+            };
+            return Json(new
+            {
+                success = true,
+                payload = new { accountID = accountId, orderId = (string)row["orderId"], tradeDate = (string)row["tradeDate"], txnDetails = new { asset = row, cash = new[] { cash } } }
+            });
+        }
+
+        private ProxyResponse MarketSummary(ProxyRequest request, string epic)
+        {
+            if (Find(request, AccountToken) == null) return Unauthorized();
+            var market = FindMarket(epic);
+            if (market == null) return Error(404, "error.market.not-found");
+            return Json(new
+            {
+                description = new { marketName = market.Name },
+                dealing = new { depositFactor = Text(market.MarginFactor * 100), unit = "SHARES" },
+                trading = new { currency = market.Currency },
+                charges = new
+                {
+                    marketInfoCommission = new { chargeUnit = "BASIS_POINTS", commissionChargeRate = (int)(market.CommissionRate * 10000), commissionCurrency = market.Currency },
+                    marketInfoExternalCharges = market.StampDutyRate > 0
+                        ? new[] { new { chargeDescription = "Stamp duty", chargeRate = (int)(market.StampDutyRate * 10000), chargeUnit = "BASIS_POINTS", currency = market.Currency, direction = "BUY" } }
+                        : null
+                }
             });
         }
 

@@ -45,6 +45,10 @@ namespace DealingServer
         public decimal MarginFactor;
         /// <summary>Premium of a guaranteed stop, per unit of size.</summary>
         public decimal LrFeeRate;
+        public decimal CommissionRate;
+        public decimal MinimumCommission;
+        /// <summary>Charged on buys only.</summary>
+        public decimal StampDutyRate;
     }
 
     public class DealingData

@@ -179,5 +179,74 @@ namespace LORROTEC.L2.FrontEnd.Tests.DealingRest
             Assert.StartsWith("Apple Inc", apple.fundamentals.companyDescription);
             Assert.Null(fundamentals.GetFundaForSymbol("NO.SUCH.EPIC"));
         }
+
+        [Fact]
+        public void ChargesAndOrderSizeAreEstimatedFromTheMarketsRates()
+        {
+            var charges = _factory.CreateService<EstimateChargesService>();
+            var buy = charges.EstimateCharges(new StockbrokingChargeEstimateL2Request("KA.D.VOD.CASH.IP", "BUY", "0.72", "GBP", "1000", "ACC1", "L2"));
+            // 720 of consideration: the minimum commission of 3, and 0.5 % stamp duty on a buy.
+            Assert.Equal(3m, buy.Commission.Amount);
+            Assert.Equal(3.6m, Assert.Single(buy.Charges).Amount);
+            Assert.Equal(726.6m, buy.TotalTradeCurrency.Amount);
+            Assert.False(charges.TryEstimateCharges(new StockbrokingChargeEstimateL2Request("NO.SUCH.EPIC", "BUY", "1", "GBP", "1", "ACC1", "L2"), out var none));
+            Assert.Null(none);
+
+            var orderSize = _factory.CreateService<EstimateOrderSizeService>();
+            var request = new StockbrokingEstimateOrderSizeL2Request("UA.D.AAPL.CASH.IP", "BUY", "150", "USD", "1000", "GBP", "ACC1");
+            var sized = orderSize.EndEstimateOrderSize(orderSize.BeginEstimateOrderSize(request, null, null));
+            // 1000 GBP is 1250 USD, which buys 8 at 150; commission is the minimum of 10 USD.
+            Assert.Equal("8", sized.Size);
+            Assert.Equal(1210m, sized.Charges.TotalTradeCurrency.Amount);
+            Assert.Equal(968m, sized.Charges.TotalUsersBaseCurrency.Amount);
+        }
+
+        [Fact]
+        public void LedgerHistoryPagesWithinTheDatesAndShowsAReversal()
+        {
+            var history = _factory.CreateService<LedgerHistoryService>().LedgerHistory(new LedgerHistoryRequest("ACC1", "01/12/2026", "02/12/2026", 2, 1));
+            Assert.True(history.Success);
+            Assert.Equal("ORD1001", Assert.Single(history.Payload.TxnHistory).OrderID);
+            Assert.Equal(new[] { 2, 1, 2, 2 }, new[] { history.Payload.Pagination.Page, history.Payload.Pagination.RecordsPerPage,
+                history.Payload.Pagination.PageCount, history.Payload.Pagination.TotalRecordCount });
+
+            var historyV2 = _factory.CreateService<LedgerHistoryService2>();
+            Assert.Equal(720m, Assert.Single(historyV2.LedgerHistory(new LedgerHistoryRequest("ACC1", "01/12/2026", "02/12/2026", 1, 1)).Payload.TxnHistory).TradeValue);
+            var badDate = Failure(() => historyV2.LedgerHistory(new LedgerHistoryRequest("ACC1", "2026/12/01", "02/12/2026", 1, 1)));
+            Assert.Equal(new[] { "error.request.invalid-date" }, badDate.ErrorResponse.GlobalErrors);
+
+            _factory.CreateService<ReverseTradeService>().ReverseTrade(new ReverseTradeRequest("dealer1", "ACC1", "ORD1003", "03-12-2026"));
+            var today = DateTime.Today.ToString("dd/MM/yyyy", System.Globalization.CultureInfo.InvariantCulture);
+            var reversals = historyV2.EndLedgerHistory(historyV2.BeginLedgerHistory(new LedgerHistoryRequest("ACC1", today, today, 1, 50), null, null));
+            var reversal = Assert.Single(reversals.Payload.TxnHistory, t => t.OrderID == "ORD1003");
+            Assert.Equal(("REVERSAL", "SELL"), (reversal.SummaryCode, reversal.Direction));
+        }
+
+        [Fact]
+        public void LedgerHistoryDetailsOfOneOrderInBothShapes()
+        {
+            var details = _factory.CreateService<LedgerHistoryDetailsService>().LedgerHistoryDetails(new LedgerHistoryDetailsRequest("ACC1", "02/12/2026", "ORD1002"));
+            Assert.Equal("KA.D.VOD.CASH.IP", details.Payload.TxnDetails.Asset.Epic);
+            Assert.Equal("720", Assert.Single(details.Payload.TxnDetails.Cash).TradeValue);
+
+            var detailsV2 = _factory.CreateService<LedgerHistoryDetailsServiceV2>();
+            Assert.Equal("ORD1002", Assert.Single(detailsV2.LedgerHistoryDetails(new LedgerHistoryDetailsRequest("ACC1", "02/12/2026", "ORD1002")).Payload.TxnDetails.Cash).OrderReference);
+            var unknown = Failure(() => detailsV2.LedgerHistoryDetails(new LedgerHistoryDetailsRequest("ACC1", "02/12/2026", "ORD9999")));
+            Assert.Equal(HttpStatusCode.NotFound, unknown.RestResponse.StatusCode);
+        }
+
+        [Fact]
+        public void MarketSummaryOfAnEpicAfterARenewal()
+        {
+            RetireOnServer(AccountSecurityToken.HeaderName, CachedValue(AccountSecurityToken.HeaderName));
+            var markets = _factory.CreateService<MarketService>();
+            var vodafone = markets.MarketSummary(new MarketInfoRequest("ACC1", "KA.D.VOD.CASH.IP"));
+            Assert.Equal("Vodafone Group", vodafone.Description.MarketName);
+            Assert.Equal("25.00", vodafone.Dealing.DepositFactor);
+            Assert.Equal(50, Assert.Single(vodafone.Charges.MarketInfoExternalCharges).ChargeRate);
+
+            var unknown = Failure(() => markets.EndMarketSummary(markets.BeginMarketSummary(new MarketInfoRequest("ACC1", "NO.SUCH.EPIC"), null, null)));
+            Assert.Equal(new[] { "error.market.not-found" }, unknown.ErrorResponse.GlobalErrors);
+        }
     }
 }

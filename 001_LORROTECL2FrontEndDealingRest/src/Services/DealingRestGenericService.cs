@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using LORROTEC.L2.FrontEnd.DealingRest.Environments;
 using LORROTEC.L2.FrontEnd.DealingRest.Exceptions;
+using LORROTEC.L2.FrontEnd.DealingRest.Responses;
 using LORROTEC.L2.FrontEnd.DealingRest.TokenManagement;
 using Newtonsoft.Json;
 using RestSharp;
@@ -75,6 +76,27 @@ namespace LORROTEC.L2.FrontEnd.DealingRest.Services
                 UserAgent = _dealingRestUserAgent.UserAgent
             };
             return (RestResponse)restClient.Execute(restRequest);
+        }
+
+        /// <summary>
+        /// Sends the call with the tokens of its account. A 401 carrying the account-token-invalid
+        /// error renews the tokens and sends it once more, as ReverseTradeService does; any other
+        /// failure, and a second one, reaches the caller.
+        /// </summary>
+        protected TResponse GetAccountResponse(string resource, Method method, object body, string accountId)
+        {
+            TResponse Send() => ProcessRestResponse(GetRestResponse(
+                GetRestRequest(resource, method, body, GetParameters(_tokenManager.GetSecurityTokens(accountId, false))), RestBaseUrls.deal));
+            try
+            {
+                return Send();
+            }
+            catch (RestfulException<TErrorResponse> restfulException) when (restfulException.ErrorResponse is GlobalErrorsResponse errors &&
+                AccountSecurityToken.IsAccountTokenInvalid<TErrorResponse>(restfulException.RestResponse.StatusCode, errors.GlobalErrors ?? new List<string>()))
+            {
+                _tokenManager.RenewSecurityTokens();
+                return Send();
+            }
         }
 
         /// <summary>

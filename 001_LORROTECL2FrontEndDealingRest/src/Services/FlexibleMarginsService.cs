@@ -1,6 +1,5 @@
 using System;
 using LORROTEC.L2.FrontEnd.DealingRest.Environments;
-using LORROTEC.L2.FrontEnd.DealingRest.Exceptions;
 using LORROTEC.L2.FrontEnd.DealingRest.Requests;
 using LORROTEC.L2.FrontEnd.DealingRest.Responses;
 using LORROTEC.L2.FrontEnd.DealingRest.Responses.MarketDTO;
@@ -25,32 +24,9 @@ namespace LORROTEC.L2.FrontEnd.DealingRest.Services
         {
         }
 
-        private MarginValuationResponse FlexibleMarginsCore(IFlexibleMarginRequest IFlex)
-        {
-            var securityTokens = TokenManager.GetSecurityTokens(IFlex.Account, false);
-            var parameters = GetParameters(securityTokens);
-            var restRequest = GetRestRequest(IFlex.Endpoint, IFlex.MethodType, IFlex, parameters);
-            var restResponse = GetRestResponse(restRequest, RestBaseUrls.deal);
-            return ProcessRestResponse(restResponse);
-        }
-
         public MarginValuationResponse FlexibleMargins(IFlexibleMarginRequest IFlex)
         {
-            MarginValuationResponse response;
-            try
-            {
-                response = FlexibleMarginsCore(IFlex);
-            }
-            catch (RestfulException<GlobalErrorsResponse> restfulException)
-            {
-                if (!AccountSecurityToken.IsAccountTokenInvalid<GlobalErrorsResponse>(restfulException.RestResponse.StatusCode,
-                    restfulException.ErrorResponse.GlobalErrors))
-                {
-                    throw;
-                }
-                TokenManager.RenewSecurityTokens();
-                response = FlexibleMarginsCore(IFlex);
-            }
+            var response = GetAccountResponse(IFlex.Endpoint, IFlex.MethodType, IFlex, IFlex.Account);
             IFlex.CallBack?.Invoke(new MarginValuationResponseWrapper(true, response, IFlex.CallBack));
             return response;
         }
