@@ -41,7 +41,7 @@ namespace LORROTEC.L2.FrontEnd.Modules.ManualOrders
 
         private void InitializePendingOrderGridGroupingControl()
         {
-            this.pendingOrdersGridGroupingControl.TableControlDrawCellButton += this.PendingOrdersGridGroupingControlOnTableControlDrawCellButton;
+            this.pendingOrdersGridGroupingControl.TableControlDrawCellButton += PendingOrdersGridGroupingControlOnTableControlDrawCellButton;
             this.pendingOrdersGridGroupingControl.TableControlCellButtonClicked += this.PendingOrdersGridGroupingControlOnTableControlCellButtonClicked;
 
             // Cancelling StartEditing and Activating means no cell ever becomes the current cell

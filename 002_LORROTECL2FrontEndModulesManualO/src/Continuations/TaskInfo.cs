@@ -129,19 +129,21 @@ namespace LORROTEC.L2.FrontEnd.Modules.ManualOrders.Continuations
                     if (timedout) return;
                     var typedInnerState = innerState as TaskInfo<TContinuation>;
                     if (typedInnerState == null) return;
-                    // Guards against the callback firing before the assignment above has stored
-                    // the registration.
-                    if (typedInnerState._registeredWaitHandle == null) return;
+                    // A handle that is already signalled can fire the callback before the
+                    // assignment above has stored the registration: wait for it.
+                    SpinWait.SpinUntil(() => typedInnerState._registeredWaitHandle != null);
                     try
                     {
                         typedInnerState._action(typedInnerState._value);
                     }
                     finally
                     {
-                        // Runs even if the action throws. The continuation's handle is passed so
-                        // that it is signalled once unregistration completes, which releases
-                        // whatever is chained on the continuation.
-                        typedInnerState._registeredWaitHandle.Unregister(typedInnerState._eventWaitHandle);
+                        // Runs even if the action throws. The wait is unregistered, then the
+                        // continuation's handle is signalled, which releases whatever is chained on
+                        // the continuation. (A handle passed to Unregister from inside the callback
+                        // is never signalled under Mono.)
+                        typedInnerState._registeredWaitHandle.Unregister(null);
+                        typedInnerState._eventWaitHandle.Set();
                     }
                 }, continuationTaskInfo, -1, true);
             return continuationTaskInfo;
