@@ -114,7 +114,6 @@ namespace DevExpress.XtraGrid
             var sort = view.Columns.Where(c => c.SortOrder != ColumnSortOrder.None).OrderBy(c => c.SortIndex)
                 .Select(c => c.FieldName + (c.SortOrder == ColumnSortOrder.Ascending ? " ASC" : " DESC"));
             DataGridView.DataSource = new DataView(table) { Sort = string.Join(", ", sort) };
-            if (view.BestFit) DataGridView.AutoResizeColumns();
         }
     }
 }
@@ -275,7 +274,6 @@ namespace DevExpress.XtraGrid.Views.Grid
         public GridDataController DataController { get; } = new GridDataController();
         public DrawFocusRectStyle FocusRectStyle { get; set; }
         public GridViewAppearances Appearance { get; } = new GridViewAppearances();
-        internal bool BestFit { get; private set; }
 
         public event MouseEventHandler MouseUp;
 
@@ -289,10 +287,11 @@ namespace DevExpress.XtraGrid.Views.Grid
             foreach (DataColumn column in table.Columns) Columns.Add(new GridColumn(this, column.ColumnName, Columns.Count));
         }
 
+        /// <summary>
+        /// The DataGridView's own column widths stand in for the best fit.
+        /// </summary>
         public void BestFitColumns()
         {
-            BestFit = true;
-            Changed();
         }
 
         public GridHitInfo CalcHitInfo(Point point)

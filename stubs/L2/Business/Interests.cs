@@ -1,6 +1,6 @@
 // Stand-in for the L2 front end's messaging (L2.Business): an InterestHandler receives the messages
 // that reach its interest group, and hands what it sends to the L2 servers, here the stand-in
-// order server unless the host sets another receiver.
+// order server (OrderServer.cs) unless the host sets another receiver.
 using System;
 using System.Collections.Generic;
 using L2.GeneralFunctionLibrary;
@@ -31,9 +31,12 @@ namespace L2.Business
         public event UpdateEventHandler UpdateEvent;
 
         /// <summary>
-        /// Receives what every handler sends, with the server it is addressed to.
+        /// Receives what every handler sends, with the server it is addressed to: by default the
+        /// stand-in order server on its default data file, made on first use.
         /// </summary>
-        public static Action<IL2Message, string> Server { get; set; }
+        public static Action<IL2Message, string> Server { get; set; } = (message, server) => DefaultServer.Value.Receive(message, server);
+
+        private static readonly Lazy<OrderServer> DefaultServer = new Lazy<OrderServer>(() => new OrderServer(OrderServer.DefaultDataFile));
 
         public void SendMessage(IL2Message message, string serverName, int flags)
         {
