@@ -1,9 +1,9 @@
 #!/usr/bin/env bash
-# Installs what is missing (Mono, Xvfb) and builds the solution in Release.
+# Installs what is missing (Mono, Xvfb, openssl) and builds the solution in Release.
 set -euo pipefail
 cd "$(dirname "$0")"
 missing=()
-for package in mono-devel libmono-system-windows-forms4.0-cil ca-certificates-mono xvfb xauth; do
+for package in mono-devel libmono-system-windows-forms4.0-cil ca-certificates-mono xvfb xauth openssl ca-certificates; do
   dpkg -s "$package" >/dev/null 2>&1 || missing+=("$package")
 done
 if [ ${#missing[@]} -gt 0 ]; then
