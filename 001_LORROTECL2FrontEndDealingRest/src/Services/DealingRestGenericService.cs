@@ -79,6 +79,20 @@ namespace LORROTEC.L2.FrontEnd.DealingRest.Services
         }
 
         /// <summary>
+        /// Signs in or renews: sent with the tokens already held (the host may have seeded them, and
+        /// a renewal retires them on the server); the answer's tokens replace them, filed under the
+        /// identifier read from the answer, and the environment is marked logged in.
+        /// </summary>
+        protected TResponse GetSessionResponse(string resource, object body, RestBaseUrls restBaseUrl, Func<TResponse, string> identifier)
+        {
+            var restResponse = GetRestResponse(GetRestRequest(resource, Method.POST, body, GetParameters(_tokenManager.GetCachedSecurityTokens())), restBaseUrl);
+            var processedResponse = ProcessRestResponse(restResponse);
+            _tokenManager.ProcessSecurityTokens(identifier(processedResponse), restResponse.Headers);
+            _dealingRestEnvironment.IsLoggedIn = true;
+            return processedResponse;
+        }
+
+        /// <summary>
         /// Sends the call with the tokens of its account. A 401 carrying the account-token-invalid
         /// error renews the tokens and sends it once more, as ReverseTradeService does; any other
         /// failure, and a second one, reaches the caller.

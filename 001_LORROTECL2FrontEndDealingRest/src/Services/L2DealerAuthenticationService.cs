@@ -3,7 +3,6 @@ using LORROTEC.L2.FrontEnd.DealingRest.Environments;
 using LORROTEC.L2.FrontEnd.DealingRest.Requests;
 using LORROTEC.L2.FrontEnd.DealingRest.Responses;
 using LORROTEC.L2.FrontEnd.DealingRest.TokenManagement;
-using RestSharp;
 
 namespace LORROTEC.L2.FrontEnd.DealingRest.Services
 {
@@ -33,13 +32,7 @@ namespace LORROTEC.L2.FrontEnd.DealingRest.Services
 
         public L2DealerAuthenticationResponse Authenticate(AuthenticationRequest authenticationRequest)
         {
-            // Sent with the tokens already held (the host may have seeded them); the answer's tokens replace them.
-            var restRequest = GetRestRequest("session", Method.POST, authenticationRequest, GetParameters(TokenManager.GetCachedSecurityTokens()));
-            var restResponse = GetRestResponse(restRequest, RestBaseUrls.deal);
-            var processedResponse = ProcessRestResponse(restResponse);
-            TokenManager.ProcessSecurityTokens(processedResponse.CurrentAccountId, restResponse.Headers);
-            DealingRestEnvironment.IsLoggedIn = true;
-            return processedResponse;
+            return GetSessionResponse("session", authenticationRequest, RestBaseUrls.deal, response => response.CurrentAccountId);
         }
     }
 }

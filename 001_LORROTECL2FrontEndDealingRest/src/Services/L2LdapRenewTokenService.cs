@@ -3,7 +3,6 @@ using LORROTEC.L2.FrontEnd.DealingRest.Environments;
 using LORROTEC.L2.FrontEnd.DealingRest.Requests;
 using LORROTEC.L2.FrontEnd.DealingRest.Responses;
 using LORROTEC.L2.FrontEnd.DealingRest.TokenManagement;
-using RestSharp;
 
 namespace LORROTEC.L2.FrontEnd.DealingRest.Services
 {
@@ -33,13 +32,7 @@ namespace LORROTEC.L2.FrontEnd.DealingRest.Services
 
         public L2LdapAuthenticationResponse RenewToken(AuthenticationRequest authenticationRequest)
         {
-            // Sent with the tokens already held, so the server can retire them; the answer's tokens replace them.
-            var restRequest = GetRestRequest("session/renew", Method.POST, authenticationRequest, GetParameters(TokenManager.GetCachedSecurityTokens()));
-            var restResponse = GetRestResponse(restRequest, RestBaseUrls.clientsecurity);
-            var processedResponse = ProcessRestResponse(restResponse);
-            TokenManager.ProcessSecurityTokens(processedResponse.L2UserName, restResponse.Headers);
-            DealingRestEnvironment.IsLoggedIn = true;
-            return processedResponse;
+            return GetSessionResponse("session/renew", authenticationRequest, RestBaseUrls.clientsecurity, response => response.L2UserName);
         }
     }
 }
