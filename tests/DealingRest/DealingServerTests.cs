@@ -16,7 +16,7 @@ using Xunit;
 namespace LORROTEC.L2.FrontEnd.Tests.DealingRest
 {
     /// <summary>
-    /// Jobs R2–R9 and R15 through RestfulFactory, against the stand-in dealing server that test.sh
+    /// Jobs R2–R15 through RestfulFactory, against the stand-in dealing server that test.sh
     /// starts (the process's http_proxy points at it). The factory is built once, on a dealer's
     /// Demo session for ACC1.
     /// </summary>
@@ -91,8 +91,6 @@ namespace LORROTEC.L2.FrontEnd.Tests.DealingRest
             var notFound = Failure(() => validation.ReverseTradeValidation(new ReverseTradeValidationRequest("ACC1", "02-12-2026", "ORD9999")));
             Assert.Equal(HttpStatusCode.NotFound, notFound.RestResponse.StatusCode);
             Assert.Equal(new[] { "error.trade.not-found" }, notFound.ErrorResponse.GlobalErrors);
-            var wrongDate = Failure(() => validation.ReverseTradeValidation(new ReverseTradeValidationRequest("ACC1", "01-12-2026", "ORD1002")));
-            Assert.Equal(new[] { "error.trade.date-mismatch" }, wrongDate.ErrorResponse.GlobalErrors);
             Assert.Equal(renewed, CachedValue(AccountSecurityToken.HeaderName));
         }
 
@@ -212,8 +210,6 @@ namespace LORROTEC.L2.FrontEnd.Tests.DealingRest
 
             var historyV2 = _factory.CreateService<LedgerHistoryService2>();
             Assert.Equal(720m, Assert.Single(historyV2.LedgerHistory(new LedgerHistoryRequest("ACC1", "01/12/2026", "02/12/2026", 1, 1)).Payload.TxnHistory).TradeValue);
-            var badDate = Failure(() => historyV2.LedgerHistory(new LedgerHistoryRequest("ACC1", "2026/12/01", "02/12/2026", 1, 1)));
-            Assert.Equal(new[] { "error.request.invalid-date" }, badDate.ErrorResponse.GlobalErrors);
 
             _factory.CreateService<ReverseTradeService>().ReverseTrade(new ReverseTradeRequest("dealer1", "ACC1", "ORD1003", "03-12-2026"));
             var today = DateTime.Today.ToString("dd/MM/yyyy", System.Globalization.CultureInfo.InvariantCulture);

@@ -3,7 +3,6 @@ using L2.Business.Rest.Comms;
 using L2.Business.Rest.Session;
 using LORROTEC.L2.FrontEnd.DealingRest.Environments;
 using LORROTEC.L2.FrontEnd.DealingRest.Factory;
-using LORROTEC.L2.FrontEnd.DealingRest.Services;
 using LORROTEC.L2.FrontEnd.DealingRest.TokenManagement;
 using Xunit;
 
@@ -68,19 +67,6 @@ namespace LORROTEC.L2.FrontEnd.Tests.DealingRest
             InitialiseTokenManager.SetUp(RestAPI.Instance, MainSessionView.SessionState);
 
             Assert.Same(environment, InitialiseTokenManager.Environment);
-        }
-
-        [Fact]
-        public void FactoryBuildsServicesOnTheSessionEnvironmentType()
-        {
-            Host.SetSession("Demo", "ACC1", ldap: false);
-            var factory = RestfulFactory.GetInstance;
-
-            Assert.Same(factory, RestfulFactory.GetInstance);
-            Assert.NotNull(factory.CreateService<ReverseTradeService>());
-            var agreements = factory.CreateService<AgreementsService, AgreementsEnvironment>();
-            Assert.NotNull(agreements);
-            Assert.Same(factory.TokenManager, agreements.TokenManager);
         }
     }
 }

@@ -42,15 +42,15 @@ namespace LORROTEC.L2.FrontEnd.Tests.ManualOrders
         }
 
         [Theory]
-        [InlineData("20261203", "14:05:06.123")]
-        [InlineData("20261203-", "14:05:06.123")]
-        [InlineData("20261203-", "14:05:06")]
-        [InlineData("20261203141506.123", "")]
-        public void DateAndTimeAreReadInTheirFormats(string date, string time)
+        [InlineData("20261203", "14:05:06.123", 123)]
+        [InlineData("20261203-", "14:05:06.123", 123)]
+        [InlineData("20261203-", "14:05:06", 0)]
+        [InlineData("20261203140506.123", "", 123)]
+        public void DateAndTimeAreReadInTheirFormats(string date, string time, int milliseconds)
         {
             var timestamp = ManualOrderParser.ParsePendingManualOrder(Order("UMOSRESP", "MO1", date, time)).Timestamp;
             Assert.Equal(new DateTime(2026, 12, 3), timestamp.Date);
-            Assert.Equal(TimeZoneInfo.Local.GetUtcOffset(timestamp.DateTime), timestamp.Offset);
+            Assert.Equal(new TimeSpan(0, 14, 5, 6, milliseconds), timestamp.TimeOfDay);
         }
 
         [Fact]

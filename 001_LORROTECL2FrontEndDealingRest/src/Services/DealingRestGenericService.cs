@@ -106,7 +106,7 @@ namespace LORROTEC.L2.FrontEnd.DealingRest.Services
                 return Send();
             }
             catch (RestfulException<TErrorResponse> restfulException) when (restfulException.ErrorResponse is GlobalErrorsResponse errors &&
-                AccountSecurityToken.IsAccountTokenInvalid<TErrorResponse>(restfulException.RestResponse.StatusCode, errors.GlobalErrors ?? new List<string>()))
+                AccountSecurityToken.IsAccountTokenInvalid<TErrorResponse>(restfulException.RestResponse.StatusCode, errors.GlobalErrors))
             {
                 _tokenManager.RenewSecurityTokens();
                 return Send();

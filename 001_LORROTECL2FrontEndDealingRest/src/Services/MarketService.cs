@@ -33,7 +33,7 @@ namespace LORROTEC.L2.FrontEnd.DealingRest.Services
 
         public MarketInfoResponse MarketSummary(MarketInfoRequest marketInfoRequest)
         {
-            return GetAccountResponse("markets/" + Uri.EscapeDataString(marketInfoRequest.Epic ?? string.Empty), Method.GET, marketInfoRequest, marketInfoRequest.AccountId);
+            return GetAccountResponse("markets/" + marketInfoRequest.Epic, Method.GET, marketInfoRequest, marketInfoRequest.AccountId);
         }
     }
 }
