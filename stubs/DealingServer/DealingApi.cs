@@ -418,7 +418,7 @@ namespace DealingServer
             return Json(new
             {
                 description = new { marketName = market.Name },
-                dealing = new { depositFactor = Text(market.MarginFactor * 100), unit = "SHARES" },
+                dealing = new { contractSize = Text(market.ContractSize), depositFactor = Text(market.MarginFactor * 100), unit = "SHARES" },
                 trading = new { currency = market.Currency },
                 charges = new
                 {

@@ -43,6 +43,7 @@ namespace DealingServer
         public string Name;
         public string Currency;
         public decimal MarginFactor;
+        public decimal ContractSize;
         /// <summary>Premium of a guaranteed stop, per unit of size.</summary>
         public decimal LrFeeRate;
         public decimal CommissionRate;

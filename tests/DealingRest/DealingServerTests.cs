@@ -238,7 +238,7 @@ namespace LORROTEC.L2.FrontEnd.Tests.DealingRest
             var markets = _factory.CreateService<MarketService>();
             var vodafone = markets.MarketSummary(new MarketInfoRequest("ACC1", "KA.D.VOD.CASH.IP"));
             Assert.Equal("Vodafone Group", vodafone.Description.MarketName);
-            Assert.Equal("25.00", vodafone.Dealing.DepositFactor);
+            Assert.Equal(("25.00", "1"), (vodafone.Dealing.DepositFactor, vodafone.Dealing.ContractSize));
             Assert.Equal(50, Assert.Single(vodafone.Charges.MarketInfoExternalCharges).ChargeRate);
 
             var unknown = Failure(() => markets.EndMarketSummary(markets.BeginMarketSummary(new MarketInfoRequest("ACC1", "NO.SUCH.EPIC"), null, null)));

@@ -25,7 +25,7 @@ namespace LORROTEC.L2.FrontEnd.DealingRest.Services
         {
             try
             {
-                var wc = new System.Net.WebClient();
+                using var wc = new System.Net.WebClient();
                 // The symbol is appended unescaped to the query string.
                 var response =
                     wc.DownloadString("https://www.markets.example/marketanalysis/entry?epic=" + symbol +

@@ -148,7 +148,7 @@ namespace LORROTEC.L2.FrontEnd.DealingRest.Responses.MarketDTO
             set => _marginPerContract = value;
         }
 
-        [JsonProperty("contractSize ")]
+        [JsonProperty("contractSize")]
         public string ContractSize
         {
             get => _contractSize;
