@@ -36,6 +36,13 @@ namespace LORROTEC.L2.FrontEnd.Modules.ManualOrders
 
         private void OnClicked(EventArgs e)
         {
+            // As a Button does, a click hands DialogResult to the form, which closes a modal dialog.
+            var form = FindForm();
+            if (form != null)
+            {
+                form.DialogResult = _dialogResult;
+            }
+
             if (Clicked == null)
             {
                 return;
@@ -117,6 +124,7 @@ namespace LORROTEC.L2.FrontEnd.Modules.ManualOrders
             {
                 _labelColor = value;
 
+                _brush.Dispose();
                 _brush = new SolidBrush(value);
 
                 Invalidate();
@@ -280,6 +288,11 @@ namespace LORROTEC.L2.FrontEnd.Modules.ManualOrders
                 }
 
                 graphics.DrawString(_labelText, _labelFont, brush, labelRectangle.Location);
+
+                if (brush != _brush)
+                {
+                    brush.Dispose();
+                }
             }
             else
             {
@@ -345,6 +358,10 @@ namespace LORROTEC.L2.FrontEnd.Modules.ManualOrders
             if (disposing && (components != null))
             {
                 components.Dispose();
+            }
+            if (disposing)
+            {
+                _brush.Dispose();
             }
             base.Dispose(disposing);
         }

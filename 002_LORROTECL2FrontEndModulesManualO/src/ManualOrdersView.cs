@@ -352,7 +352,7 @@ namespace LORROTEC.L2.FrontEnd.Modules.ManualOrders
         {
             graphics.DrawImage(buttonImage, buttonBounds, 0, 0, buttonImage.Width, buttonImage.Height, GraphicsUnit.Pixel);
 
-            var buttonTextBrush = new SolidBrush(fontColor);
+            using var buttonTextBrush = new SolidBrush(fontColor);
             SizeF buttonTextSize = graphics.MeasureString(text, font);
 
             // Centring example: a button 60 wide at X 100 with text 40 wide draws the text at 100
@@ -398,7 +398,7 @@ namespace LORROTEC.L2.FrontEnd.Modules.ManualOrders
                 // copied into the dialog before it is shown.
                 IEnumerable<RejectionReason> rejectionReasons = this.manualOrdersController.GetRejectionReasons();
 
-                var rejectManualOrderView = new RejectManualOrderView();
+                using var rejectManualOrderView = new RejectManualOrderView();
                 rejectManualOrderView.StartPosition = FormStartPosition.CenterParent;
                 foreach (var rejectionReason in rejectionReasons)
                 {

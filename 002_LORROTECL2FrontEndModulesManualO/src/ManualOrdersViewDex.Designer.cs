@@ -98,8 +98,10 @@ namespace LORROTEC.L2.FrontEnd.Modules.ManualOrders
             completedOrdersGridGroupingControl.DataSource = this.completedOrdersBindingSource;
 
             completedGridView.Columns["LastTradedPricePercentage"].Caption = "LTP Percentage";
+            completedGridView.Columns["LastTradedPricePercentage"].DisplayFormat.FormatType = DevExpress.Utils.FormatType.Numeric;
             completedGridView.Columns["LastTradedPricePercentage"].DisplayFormat.FormatString = "#0.##%";
 
+            completedGridView.Columns["TolerancePercentage"].DisplayFormat.FormatType = DevExpress.Utils.FormatType.Numeric;
             completedGridView.Columns["TolerancePercentage"].DisplayFormat.FormatString = "#0.##%";
 
             completedGridView.Columns["LastTradedPrice"].Caption = "LTP";
@@ -107,6 +109,7 @@ namespace LORROTEC.L2.FrontEnd.Modules.ManualOrders
             completedGridView.Columns["ApproverRejector"].Caption = "Approver/Rejector";
 
             completedGridView.Columns["Timestamp"].Caption = "Order Date";
+            completedGridView.Columns["Timestamp"].DisplayFormat.FormatType = DevExpress.Utils.FormatType.DateTime;
             completedGridView.Columns["Timestamp"].DisplayFormat.FormatString = "dd/MM/yyyy HH:mm:ss";
             completedGridView.Columns["Timestamp"].SortIndex = 0;
             completedGridView.Columns["Timestamp"].SortOrder = DevExpress.Data.ColumnSortOrder.Descending;
@@ -302,7 +305,7 @@ namespace LORROTEC.L2.FrontEnd.Modules.ManualOrders
         {
             var rejectionReasons = this.manualOrdersController.GetRejectionReasons();
 
-            var rejectView = new RejectManualOrderView();
+            using var rejectView = new RejectManualOrderView();
 
             rejectView.StartPosition = FormStartPosition.CenterParent;
 

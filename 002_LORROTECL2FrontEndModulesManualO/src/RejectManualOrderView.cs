@@ -57,7 +57,6 @@ namespace LORROTEC.L2.FrontEnd.Modules.ManualOrders
             button.DepressedImage = depressed;
             button.DialogResult = dialogResult;
             button.SetBounds(left, 200, 60, 28);
-            button.Clicked += (sender, e) => DialogResult = button.DialogResult;
         }
 
         /// <summary>

@@ -107,7 +107,8 @@ namespace DevExpress.XtraGrid
                     ? new DataGridViewButtonColumn { Text = buttonEdit.Buttons.FirstOrDefault()?.Caption, UseColumnTextForButtonValue = true }
                     : (DataGridViewColumn)new DataGridViewTextBoxColumn { DataPropertyName = gridColumn.FieldName };
                 column.HeaderText = gridColumn.Caption;
-                column.DefaultCellStyle.Format = gridColumn.DisplayFormat.FormatString;
+                // As in the real grid, a format string is applied only with a format type.
+                column.DefaultCellStyle.Format = gridColumn.DisplayFormat.FormatType == FormatType.None ? null : gridColumn.DisplayFormat.FormatString;
                 column.Tag = gridColumn;
                 DataGridView.Columns.Add(column);
             }

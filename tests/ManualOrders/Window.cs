@@ -45,6 +45,10 @@ namespace LORROTEC.L2.FrontEnd.Tests.ManualOrders
             Ui(() => Grid(grid).Rows.Cast<DataGridViewRow>().Select(r => (DataRowView)r.DataBoundItem)
                 .Where(r => (string)r[0] == id).Select(r => r[column].ToString()).SingleOrDefault());
 
+        public string Shown(string grid, string id, string column) =>
+            Ui(() => Grid(grid).Rows.Cast<DataGridViewRow>().Single(r => (string)((DataRowView)r.DataBoundItem)[0] == id).Cells.Cast<DataGridViewCell>()
+                .Single(c => c.OwningColumn.DataPropertyName == column).FormattedValue.ToString());
+
         public void WaitForRows(string grid, string column, params string[] ids) =>
             WaitUntil(() => ids.All(Column(grid, column).Contains), () => $"{string.Join(", ", ids)} in {grid}: {string.Join(", ", Column(grid, column))}");
 

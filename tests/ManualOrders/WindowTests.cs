@@ -115,6 +115,8 @@ namespace LORROTEC.L2.FrontEnd.Tests.ManualOrders
                 window.WaitForRows(PendingDex, "PendingOrderId", "MO1001", "MO1002", "MO1003", "MO1004");
                 Assert.Equal(new[] { "MO1002", "MO1001", "MO1003", "MO1004" }, window.Column(PendingDex, "PendingOrderId"));
                 Assert.Equal(new[] { "MO0999", "MO0998" }, window.Column(CompletedDex, "CompletedOrderId"));
+                Assert.Equal(("2.13%", DateTime.Today.ToString("dd/MM/yyyy") + " 07:55:10"),
+                    (window.Shown(CompletedDex, "MO0999", "LastTradedPricePercentage"), window.Shown(CompletedDex, "MO0999", "Timestamp")));
 
                 window.ClickButton(PendingDex, "MO1002", "Accept", mouseUp: true);
                 window.WaitForRows(CompletedDex, "CompletedOrderId", "MO1002");

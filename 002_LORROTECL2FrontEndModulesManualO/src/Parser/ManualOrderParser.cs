@@ -115,11 +115,8 @@ namespace LORROTEC.L2.FrontEnd.Modules.ManualOrders.Parser
             // is never null.
             if (!fixMessage.TryGet(FixTag.OrdRejReason, out var rejectionReason)) rejectionReason = string.Empty;
             
-            // Missing date or time here throws ParsePendingManualOrderException, not
-            // ParseHistoricManualOrderException, so callers catching only the historic type will
-            // miss it.
-            if (!fixMessage.TryGet(FixTag.CustomFieldDate, out var date)) throw new ParsePendingManualOrderException();
-            if (!fixMessage.TryGet(FixTag.CustomFieldTime, out var time)) throw new ParsePendingManualOrderException();
+            if (!fixMessage.TryGet(FixTag.CustomFieldDate, out var date)) throw new ParseHistoricManualOrderException();
+            if (!fixMessage.TryGet(FixTag.CustomFieldTime, out var time)) throw new ParseHistoricManualOrderException();
             var dateTimeOffset = ParseDateTimeOffset(date, time);
 
             return new HistoricManualOrder(clientOrderId, userId, account, isIgUser, symbol, price, size, direction, lastTradedPrice, lastTradedPricePercentage, tolerancePercentage, breachType, approved, approverRejector, rejectionReason, dateTimeOffset);
