@@ -2,7 +2,7 @@ namespace LORROTEC.L2.FrontEnd.DealingRest
 {
     using System;
 
-    public class DealingRestUserAgent : EvleZaRestUserAgent
+    public class DealingRestUserAgent : IDealingRestUserAgent
     {
         #region Private Variables
         private readonly string _vendor;

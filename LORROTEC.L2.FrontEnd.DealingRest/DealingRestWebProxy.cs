@@ -2,7 +2,7 @@ namespace LORROTEC.L2.FrontEnd.DealingRest
 {
     using System.Net;
 
-    public class DealingRestWebProxy : EvleZaRestWebProxy
+    public class DealingRestWebProxy : IDealingRestWebProxy
     {
         #region Private Variables
         private readonly IWebProxy _webProxy;

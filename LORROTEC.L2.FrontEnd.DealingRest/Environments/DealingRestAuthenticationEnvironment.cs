@@ -3,7 +3,7 @@ namespace LORROTEC.L2.FrontEnd.DealingRest.Environments
     /// <summary>
     /// A dealing environment that also carries the credentials its token manager signs in with.
     /// </summary>
-    public abstract class DealingRestAuthenticationEnvironment : DealingRestEnvironment, EvleZaRestAuthenticationEnvironment
+    public abstract class DealingRestAuthenticationEnvironment : DealingRestEnvironment, IDealingRestAuthenticationEnvironment
     {
         private readonly string _username;
         private readonly string _password;

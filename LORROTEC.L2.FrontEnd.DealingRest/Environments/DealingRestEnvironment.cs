@@ -6,7 +6,7 @@ namespace LORROTEC.L2.FrontEnd.DealingRest.Environments
     /// Holds one base address per environment type; BaseUrl picks the one that matches the type
     /// fixed at construction.
     /// </summary>
-    public abstract class DealingRestEnvironment : EvleZaRestEnvironment
+    public abstract class DealingRestEnvironment : IDealingRestEnvironment
     {
         private readonly DealingRestEnvironmentType _environmentType;
         private readonly string _testBaseUrl;

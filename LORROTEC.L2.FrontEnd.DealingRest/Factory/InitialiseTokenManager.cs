@@ -11,7 +11,7 @@ namespace LORROTEC.L2.FrontEnd.DealingRest.Factory
 
     public static class InitialiseTokenManager
     {
-        private static EvleZaRestEnvironment _restEnvironment;
+        private static IDealingRestEnvironment _restEnvironment;
         private static IRestfulTokenManager _tokenManager;
 
         /// <summary>
@@ -74,7 +74,7 @@ namespace LORROTEC.L2.FrontEnd.DealingRest.Factory
 
         public static IRestfulTokenManager TokenManager => _tokenManager;
 
-        public static EvleZaRestEnvironment Environment => _restEnvironment;
+        public static IDealingRestEnvironment Environment => _restEnvironment;
 
         /// <summary>
         /// Matches on display name; an unknown name falls back to Test, so "Pre-Production" must be

@@ -13,7 +13,7 @@ namespace LORROTEC.L2.FrontEnd.DealingRest.Factory
 
     public class RestfulFactory : IRestfulFactory
     {
-        private readonly EvleZaRestEnvironment _environment;
+        private readonly IDealingRestEnvironment _environment;
         private readonly IRestfulTokenManager _tokenManager;
 
         /// <summary>
@@ -27,7 +27,7 @@ namespace LORROTEC.L2.FrontEnd.DealingRest.Factory
             _tokenManager = InitialiseTokenManager.TokenManager;
         }
 
-        public EvleZaRestEnvironment Environment => _environment;
+        public IDealingRestEnvironment Environment => _environment;
 
         public IRestfulTokenManager TokenManager => _tokenManager;
 

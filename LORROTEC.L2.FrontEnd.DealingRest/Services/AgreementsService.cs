@@ -18,8 +18,8 @@ namespace LORROTEC.L2.FrontEnd.DealingRest.Services
     {
         private readonly DealingRestAsync<UnsignedAgreementsRequest, AgreementsResponse> _unsignedAgreementsAsync;
 
-        public AgreementsService(EvleZaRestEnvironment dealingRestEnvironment, EvleZaRestWebProxy dealingRestWebProxy,
-            EvleZaRestUserAgent dealingRestUserAgent, IRestfulTokenManager tokenManager)
+        public AgreementsService(IDealingRestEnvironment dealingRestEnvironment, IDealingRestWebProxy dealingRestWebProxy,
+            IDealingRestUserAgent dealingRestUserAgent, IRestfulTokenManager tokenManager)
             : base(dealingRestEnvironment, dealingRestWebProxy, dealingRestUserAgent, tokenManager)
         {
             _unsignedAgreementsAsync = GetUnsignedAgreements;

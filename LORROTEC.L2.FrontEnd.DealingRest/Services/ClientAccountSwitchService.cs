@@ -15,8 +15,8 @@ namespace LORROTEC.L2.FrontEnd.DealingRest.Services
     {
         private readonly DealingRestAsync<ClientAccountSwitchRequest, AccountDetailsResponse> _switchAccountAsync;
 
-        public ClientAccountSwitchService(EvleZaRestEnvironment dealingRestEnvironment, EvleZaRestWebProxy dealingRestWebProxy,
-            EvleZaRestUserAgent dealingRestUserAgent, IRestfulTokenManager tokenManager)
+        public ClientAccountSwitchService(IDealingRestEnvironment dealingRestEnvironment, IDealingRestWebProxy dealingRestWebProxy,
+            IDealingRestUserAgent dealingRestUserAgent, IRestfulTokenManager tokenManager)
             : base(dealingRestEnvironment, dealingRestWebProxy, dealingRestUserAgent, tokenManager)
         {
             _switchAccountAsync = SwitchAccount;

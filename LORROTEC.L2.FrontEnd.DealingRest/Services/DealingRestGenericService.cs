@@ -17,13 +17,13 @@ namespace LORROTEC.L2.FrontEnd.DealingRest.Services
     public abstract class DealingRestGenericService<TRequest, TResponse, TErrorResponse> : DealingRestService
         where TErrorResponse : class
     {
-        private readonly EvleZaRestEnvironment _dealingRestEnvironment;
-        private readonly EvleZaRestWebProxy _dealingRestWebProxy;
-        private readonly EvleZaRestUserAgent _dealingRestUserAgent;
+        private readonly IDealingRestEnvironment _dealingRestEnvironment;
+        private readonly IDealingRestWebProxy _dealingRestWebProxy;
+        private readonly IDealingRestUserAgent _dealingRestUserAgent;
         private readonly IRestfulTokenManager _tokenManager;
 
-        protected DealingRestGenericService(EvleZaRestEnvironment dealingRestEnvironment, EvleZaRestWebProxy dealingRestWebProxy,
-            EvleZaRestUserAgent dealingRestUserAgent, IRestfulTokenManager tokenManager)
+        protected DealingRestGenericService(IDealingRestEnvironment dealingRestEnvironment, IDealingRestWebProxy dealingRestWebProxy,
+            IDealingRestUserAgent dealingRestUserAgent, IRestfulTokenManager tokenManager)
         {
             _dealingRestEnvironment = dealingRestEnvironment;
             _dealingRestWebProxy = dealingRestWebProxy;
@@ -31,7 +31,7 @@ namespace LORROTEC.L2.FrontEnd.DealingRest.Services
             _tokenManager = tokenManager;
         }
 
-        protected EvleZaRestEnvironment DealingRestEnvironment => _dealingRestEnvironment;
+        protected IDealingRestEnvironment DealingRestEnvironment => _dealingRestEnvironment;
 
         public IRestfulTokenManager TokenManager => _tokenManager;
 

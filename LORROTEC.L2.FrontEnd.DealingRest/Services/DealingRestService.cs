@@ -13,7 +13,7 @@ namespace LORROTEC.L2.FrontEnd.DealingRest.Services
         /// Relies on TService having the public (environment, web proxy, user agent, token
         /// manager) constructor that every service has.
         /// </summary>
-        public static TService CreateService<TService>(EvleZaRestEnvironment dealingRestEnvironment, IRestfulTokenManager tokenManager)
+        public static TService CreateService<TService>(IDealingRestEnvironment dealingRestEnvironment, IRestfulTokenManager tokenManager)
             where TService : DealingRestService
         {
             return (TService)Activator.CreateInstance(typeof(TService), dealingRestEnvironment, DealingRestWebProxy.DefaultWebProxy,

@@ -14,8 +14,8 @@ namespace LORROTEC.L2.FrontEnd.DealingRest.Services
     {
         private readonly DealingRestAsync<StockbrokingEstimateOrderSizeL2Request, OrderSizeAndChargesEstimateResponse> _estimateOrderSizeAsync;
 
-        public EstimateOrderSizeService(EvleZaRestEnvironment dealingRestEnvironment, EvleZaRestWebProxy dealingRestWebProxy,
-            EvleZaRestUserAgent dealingRestUserAgent, IRestfulTokenManager tokenManager)
+        public EstimateOrderSizeService(IDealingRestEnvironment dealingRestEnvironment, IDealingRestWebProxy dealingRestWebProxy,
+            IDealingRestUserAgent dealingRestUserAgent, IRestfulTokenManager tokenManager)
             : base(dealingRestEnvironment, dealingRestWebProxy, dealingRestUserAgent, tokenManager)
         {
             _estimateOrderSizeAsync = EstimateOrderSize;

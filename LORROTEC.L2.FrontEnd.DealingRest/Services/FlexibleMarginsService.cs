@@ -18,8 +18,8 @@ namespace LORROTEC.L2.FrontEnd.DealingRest.Services
     {
         public delegate void FlexibleMarginRepsonseDelegate(MarginValuationResponseWrapper response);
 
-        public FlexibleMarginsService(EvleZaRestEnvironment dealingRestEnvironment, EvleZaRestWebProxy dealingRestWebProxy,
-            EvleZaRestUserAgent dealingRestUserAgent, IRestfulTokenManager tokenManager)
+        public FlexibleMarginsService(IDealingRestEnvironment dealingRestEnvironment, IDealingRestWebProxy dealingRestWebProxy,
+            IDealingRestUserAgent dealingRestUserAgent, IRestfulTokenManager tokenManager)
             : base(dealingRestEnvironment, dealingRestWebProxy, dealingRestUserAgent, tokenManager)
         {
         }

@@ -13,8 +13,8 @@ namespace LORROTEC.L2.FrontEnd.DealingRest.Services
     {
         private readonly DealingRestAsync<AuthenticationRequest, L2LdapAuthenticationResponse> _authenticateAsync;
 
-        public L2LdapAuthenticationService(EvleZaRestEnvironment dealingRestEnvironment, EvleZaRestWebProxy dealingRestWebProxy,
-            EvleZaRestUserAgent dealingRestUserAgent, IRestfulTokenManager tokenManager)
+        public L2LdapAuthenticationService(IDealingRestEnvironment dealingRestEnvironment, IDealingRestWebProxy dealingRestWebProxy,
+            IDealingRestUserAgent dealingRestUserAgent, IRestfulTokenManager tokenManager)
             : base(dealingRestEnvironment, dealingRestWebProxy, dealingRestUserAgent, tokenManager)
         {
             _authenticateAsync = Authenticate;

@@ -13,8 +13,8 @@ namespace LORROTEC.L2.FrontEnd.DealingRest.Services
     {
         private readonly DealingRestAsync<AuthenticationRequest, L2LdapAuthenticationResponse> _renewTokenAsync;
 
-        public L2LdapRenewTokenService(EvleZaRestEnvironment dealingRestEnvironment, EvleZaRestWebProxy dealingRestWebProxy,
-            EvleZaRestUserAgent dealingRestUserAgent, IRestfulTokenManager tokenManager)
+        public L2LdapRenewTokenService(IDealingRestEnvironment dealingRestEnvironment, IDealingRestWebProxy dealingRestWebProxy,
+            IDealingRestUserAgent dealingRestUserAgent, IRestfulTokenManager tokenManager)
             : base(dealingRestEnvironment, dealingRestWebProxy, dealingRestUserAgent, tokenManager)
         {
             _renewTokenAsync = RenewToken;

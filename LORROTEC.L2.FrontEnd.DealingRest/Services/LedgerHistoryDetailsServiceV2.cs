@@ -14,8 +14,8 @@ namespace LORROTEC.L2.FrontEnd.DealingRest.Services
     {
         private readonly DealingRestAsync<LedgerHistoryDetailsRequest, LedgerHistoryDetailsResponseV2> _ledgerHistoryDetailsAsync;
 
-        public LedgerHistoryDetailsServiceV2(EvleZaRestEnvironment dealingRestEnvironment, EvleZaRestWebProxy dealingRestWebProxy,
-            EvleZaRestUserAgent dealingRestUserAgent, IRestfulTokenManager tokenManager)
+        public LedgerHistoryDetailsServiceV2(IDealingRestEnvironment dealingRestEnvironment, IDealingRestWebProxy dealingRestWebProxy,
+            IDealingRestUserAgent dealingRestUserAgent, IRestfulTokenManager tokenManager)
             : base(dealingRestEnvironment, dealingRestWebProxy, dealingRestUserAgent, tokenManager)
         {
             _ledgerHistoryDetailsAsync = LedgerHistoryDetails;

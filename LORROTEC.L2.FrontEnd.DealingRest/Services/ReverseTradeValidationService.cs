@@ -19,8 +19,8 @@ namespace LORROTEC.L2.FrontEnd.DealingRest.Services
     {
         private readonly DealingRestAsync<ReverseTradeValidationRequest, ReverseTradeValidationResponse> _reverseTradeValidationAsync;
 
-        public ReverseTradeValidationService(EvleZaRestEnvironment dealingRestEnvironment,
-            EvleZaRestWebProxy dealingRestWebProxy, EvleZaRestUserAgent dealingRestUserAgent, IRestfulTokenManager tokenManager)
+        public ReverseTradeValidationService(IDealingRestEnvironment dealingRestEnvironment,
+            IDealingRestWebProxy dealingRestWebProxy, IDealingRestUserAgent dealingRestUserAgent, IRestfulTokenManager tokenManager)
             : base(dealingRestEnvironment, dealingRestWebProxy, dealingRestUserAgent, tokenManager)
         {
             // Binds the retrying method, not the core one, so asynchronous callers also get the

@@ -21,7 +21,7 @@ namespace LORROTEC.L2.FrontEnd.DealingRest.TokenManagement
         /// </summary>
         protected static readonly object SecurityTokensLock = new object();
 
-        protected readonly EvleZaRestAuthenticationEnvironment DealingRestEnvironment;
+        protected readonly IDealingRestAuthenticationEnvironment DealingRestEnvironment;
 
         public abstract void Login();
 
@@ -31,7 +31,7 @@ namespace LORROTEC.L2.FrontEnd.DealingRest.TokenManagement
 
         public abstract void RenewSecurityTokens();
 
-        protected RestfulTokenManager(EvleZaRestAuthenticationEnvironment dealingRestEnvironment)
+        protected RestfulTokenManager(IDealingRestAuthenticationEnvironment dealingRestEnvironment)
         {
             DealingRestEnvironment = dealingRestEnvironment;
         }

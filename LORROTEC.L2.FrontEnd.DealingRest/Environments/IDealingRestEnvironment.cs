@@ -4,7 +4,7 @@ namespace LORROTEC.L2.FrontEnd.DealingRest.Environments
     /// Describes one dealing service target; IsLoggedIn is settable so the session state can be
     /// recorded after sign-in or logout.
     /// </summary>
-    public interface EvleZaRestEnvironment
+    public interface IDealingRestEnvironment
     {
         string BaseUrl { get; }
         /// <summary>

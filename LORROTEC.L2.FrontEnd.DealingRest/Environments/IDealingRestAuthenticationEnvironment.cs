@@ -3,7 +3,7 @@ namespace LORROTEC.L2.FrontEnd.DealingRest.Environments
     /// <summary>
     /// Extends the base environment with the credentials used when signing in.
     /// </summary>
-    public interface EvleZaRestAuthenticationEnvironment : EvleZaRestEnvironment
+    public interface IDealingRestAuthenticationEnvironment : IDealingRestEnvironment
     {
         string Username { get; }
         /// <summary>

@@ -3,7 +3,7 @@ namespace LORROTEC.L2.FrontEnd.DealingRest
     /// <summary>
     /// Supplies the user agent details for requests made by the dealing services.
     /// </summary>
-    public interface EvleZaRestUserAgent
+    public interface IDealingRestUserAgent
     {
         string Vendor { get; }
         string ApplicationType { get; }

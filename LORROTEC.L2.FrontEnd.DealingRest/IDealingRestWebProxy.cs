@@ -8,7 +8,7 @@ namespace LORROTEC.L2.FrontEnd.DealingRest
     /// <summary>
     /// Supplies the proxy that the dealing services use for their requests.
     /// </summary>
-    public interface EvleZaRestWebProxy
+    public interface IDealingRestWebProxy
     {
         IWebProxy WebProxy { get; }
     }
