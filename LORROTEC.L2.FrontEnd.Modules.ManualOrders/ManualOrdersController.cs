@@ -196,7 +196,7 @@ namespace LORROTEC.L2.FrontEnd.Modules.ManualOrders
             manualOrdersManager.GetManualOrders();
         }
 
-        public void Acccept(string pendingOrderId)
+        public void Accept(string pendingOrderId)
         {
             manualOrdersManager.AcceptManualOrder(pendingOrderId);
         }

@@ -376,13 +376,13 @@ namespace LORROTEC.L2.FrontEnd.Modules.ManualOrders
             // The row index is mapped to its record through the display element. Elements that are
             // not backed by a pending-orders DataRowView end the handler without doing anything.
             Element record = model.GetDisplayElementAt(args.Inner.RowIndex).GetRecord();
-            var record2 = record.GetData() as DataRowView;
-            if (record2 == null)
+            var dataRowView = record.GetData() as DataRowView;
+            if (dataRowView == null)
             {
                 return;
             }
 
-            var row = record2.Row as ManualOrdersDataSet.PendingOrdersRow;
+            var row = dataRowView.Row as ManualOrdersDataSet.PendingOrdersRow;
             if (row == null)
             {
                 return;
@@ -390,7 +390,7 @@ namespace LORROTEC.L2.FrontEnd.Modules.ManualOrders
 
             if (column.Name == "Accept")
             {
-                this.manualOrdersController.Acccept(row.PendingOrderId);
+                this.manualOrdersController.Accept(row.PendingOrderId);
             }
             else if (column.Name == "Reject")
             {

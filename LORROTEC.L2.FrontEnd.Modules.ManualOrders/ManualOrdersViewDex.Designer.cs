@@ -298,7 +298,7 @@ namespace LORROTEC.L2.FrontEnd.Modules.ManualOrders
 
         private void Accept(ManualOrdersDataSet.PendingOrdersRow pendingOrdersRow)
         {
-            this.manualOrdersController.Acccept(pendingOrdersRow.PendingOrderId);
+            this.manualOrdersController.Accept(pendingOrdersRow.PendingOrderId);
         }
 
         private void Reject(ManualOrdersDataSet.PendingOrdersRow pendingOrdersRow)
@@ -450,43 +450,43 @@ namespace LORROTEC.L2.FrontEnd.Modules.ManualOrders
             }
         }
 
-        private void AddHistoricManualOrder(HistoricManualOrder pendingManualOrder)
+        private void AddHistoricManualOrder(HistoricManualOrder historicManualOrder)
         {
             if (this.InvokeRequired)
             {
-                Invoke((MethodInvoker)(() => AddHistoricManualOrder(pendingManualOrder)));
+                Invoke((MethodInvoker)(() => AddHistoricManualOrder(historicManualOrder)));
                 return;
             }
 
-            var direction = pendingManualOrder.Direction == "1"
+            var direction = historicManualOrder.Direction == "1"
                     ? "Buy"
-                    : pendingManualOrder.Direction == "2"
+                    : historicManualOrder.Direction == "2"
                         ? "Sell"
                         : string.Empty;
 
-            if (!double.TryParse(pendingManualOrder.LastTradedPricePercentage, out var lastTradedPricePercentage))
+            if (!double.TryParse(historicManualOrder.LastTradedPricePercentage, out var lastTradedPricePercentage))
                 lastTradedPricePercentage = 0;
 
-            if (!double.TryParse(pendingManualOrder.TolerancePercentage, out var tolerancePercentage))
+            if (!double.TryParse(historicManualOrder.TolerancePercentage, out var tolerancePercentage))
                 tolerancePercentage = 0;
 
             manualOrdersDataSet.CompletedOrders.AddCompletedOrdersRow(
-                pendingManualOrder.ClientOrderId,
-                pendingManualOrder.User,
-                pendingManualOrder.Account,
-                pendingManualOrder.IsIgUser,
-                pendingManualOrder.Symbol,
-                pendingManualOrder.Price,
-                pendingManualOrder.Size,
+                historicManualOrder.ClientOrderId,
+                historicManualOrder.User,
+                historicManualOrder.Account,
+                historicManualOrder.IsIgUser,
+                historicManualOrder.Symbol,
+                historicManualOrder.Price,
+                historicManualOrder.Size,
                 direction,
-                pendingManualOrder.LastTradedPrice,
+                historicManualOrder.LastTradedPrice,
                 lastTradedPricePercentage,
                 tolerancePercentage,
-                pendingManualOrder.BreachType,
-                pendingManualOrder.Approved,
-                pendingManualOrder.ApproverRejector,
-                pendingManualOrder.RejectionReason,
-                pendingManualOrder.Timestamp);
+                historicManualOrder.BreachType,
+                historicManualOrder.Approved,
+                historicManualOrder.ApproverRejector,
+                historicManualOrder.RejectionReason,
+                historicManualOrder.Timestamp);
 
             manualOrdersDataSet.CompletedOrders.AcceptChanges();
         }

@@ -169,10 +169,10 @@ namespace LORROTEC.L2.FrontEnd.Modules.ManualOrders.Manager
             var fixMessage = l2Message as FixMessage;
             if (fixMessage == null) return;
 
-            string sender;
-            if (!fixMessage.TryGet(FixTag.MsgType, out sender)) return;
+            string messageType;
+            if (!fixMessage.TryGet(FixTag.MsgType, out messageType)) return;
 
-            if (string.Equals(sender, "UMOSRESP", StringComparison.InvariantCulture))
+            if (string.Equals(messageType, "UMOSRESP", StringComparison.InvariantCulture))
             {
                 try
                 {
@@ -185,12 +185,12 @@ namespace LORROTEC.L2.FrontEnd.Modules.ManualOrders.Manager
                         TaskInfoAction<PendingManualOrder> current = pendingManualOrder => OnPendingManualOrder(new PendingManualOrderEventArgs(pendingManualOrder));
                         // A null parse result marks the end of the snapshot, and the chain then
                         // continues with Terminal instead of raising an item.
-                        var continue_ = new TaskInfoContinuation<PendingManualOrder>(
+                        var continuation = new TaskInfoContinuation<PendingManualOrder>(
                             () => snapshotPendingManualOrder == null ? _snapshotPendingManualOrderTrampoline.Terminal : TaskInfo.FromAction<PendingManualOrder>(snapshotPendingManualOrder, current));
                         // An empty queue means this is the first message, so the chain starts from
                         // a fresh initial task.
                         var dequeued = _snapshotPendingManualOrderTrampoline.Queue.Count > 0 ? _snapshotPendingManualOrderTrampoline.Queue.Dequeue() : TaskInfo.Initial<PendingManualOrder>();
-                        var updated = dequeued.ContinueWith(continue_);
+                        var updated = dequeued.ContinueWith(continuation);
                         _snapshotPendingManualOrderTrampoline.Queue.Enqueue(updated);
                     }
                 }
@@ -200,7 +200,7 @@ namespace LORROTEC.L2.FrontEnd.Modules.ManualOrders.Manager
                 }
             }
 
-            else if (string.Equals(sender, "UMOSRESH", StringComparison.InvariantCulture))
+            else if (string.Equals(messageType, "UMOSRESH", StringComparison.InvariantCulture))
             {
                 try
                 {
@@ -208,10 +208,10 @@ namespace LORROTEC.L2.FrontEnd.Modules.ManualOrders.Manager
                     lock (_snapshotHistoricManualOrderTrampoline.Queue)
                     {
                         TaskInfoAction<HistoricManualOrder> current = historicManualOrder => OnHistoricManualOrder(new HistoricManualOrderEventArgs(historicManualOrder));
-                        var continue_ = new TaskInfoContinuation<HistoricManualOrder>(
+                        var continuation = new TaskInfoContinuation<HistoricManualOrder>(
                             () => snapshotHistoricManualOrder == null ? _snapshotHistoricManualOrderTrampoline.Terminal : TaskInfo.FromAction<HistoricManualOrder>(snapshotHistoricManualOrder, current));
                         var dequeued = _snapshotHistoricManualOrderTrampoline.Queue.Count > 0 ? _snapshotHistoricManualOrderTrampoline.Queue.Dequeue() : TaskInfo.Initial<HistoricManualOrder>();
-                        var updated = dequeued.ContinueWith(continue_);
+                        var updated = dequeued.ContinueWith(continuation);
                         _snapshotHistoricManualOrderTrampoline.Queue.Enqueue(updated);
                     }
                 }
@@ -221,7 +221,7 @@ namespace LORROTEC.L2.FrontEnd.Modules.ManualOrders.Manager
                 }
             }
 
-            else if (string.Equals(sender, "UMOSRESR", StringComparison.InvariantCulture))
+            else if (string.Equals(messageType, "UMOSRESR", StringComparison.InvariantCulture))
             {
                 try
                 {
@@ -229,10 +229,10 @@ namespace LORROTEC.L2.FrontEnd.Modules.ManualOrders.Manager
                     lock (_snapshotRejectionReasonTrampoline.Queue)
                     {
                         TaskInfoAction<RejectionReason> current = rejectionReason => OnRejectionReason(new RejectionReasonEventArgs(rejectionReason));
-                        var continue_ = new TaskInfoContinuation<RejectionReason>(
+                        var continuation = new TaskInfoContinuation<RejectionReason>(
                             () => snapshotRejectionReason == null ? _snapshotRejectionReasonTrampoline.Terminal : TaskInfo.FromAction<RejectionReason>(snapshotRejectionReason, current));
                         var dequeued = _snapshotRejectionReasonTrampoline.Queue.Count > 0 ? _snapshotRejectionReasonTrampoline.Queue.Dequeue() : TaskInfo.Initial<RejectionReason>();
-                        var updated = dequeued.ContinueWith(continue_);
+                        var updated = dequeued.ContinueWith(continuation);
                         _snapshotRejectionReasonTrampoline.Queue.Enqueue(updated);
                     }
                 }
@@ -248,10 +248,10 @@ namespace LORROTEC.L2.FrontEnd.Modules.ManualOrders.Manager
             var fixMessage = l2Message as FixMessage;
             if (fixMessage == null) return;
 
-            string sender;
-            if (!fixMessage.TryGet(FixTag.MsgType, out sender)) return;
+            string messageType;
+            if (!fixMessage.TryGet(FixTag.MsgType, out messageType)) return;
 
-            if (string.Equals(sender, "UNMO", StringComparison.InvariantCulture))
+            if (string.Equals(messageType, "UNMO", StringComparison.InvariantCulture))
             {
                 try
                 {
@@ -263,13 +263,13 @@ namespace LORROTEC.L2.FrontEnd.Modules.ManualOrders.Manager
                         TaskInfoAction<PendingManualOrder> current = pendingManualOrder => OnPendingManualOrder(new PendingManualOrderEventArgs(pendingManualOrder));
                         // Unlike the snapshot path there is no null check here. Every live message
                         // is raised as an item.
-                        var continue_ = new TaskInfoContinuation<PendingManualOrder>(
+                        var continuation = new TaskInfoContinuation<PendingManualOrder>(
                             () => TaskInfo.FromAction<PendingManualOrder>(updatePendingManualOrder, current));
                         // On the first update the chain waits for both the pending and the
                         // historic snapshot terminals, so no live update is raised before the
                         // snapshot is done. The rejection reason snapshot is not waited for.
                         var dequeued = _updatesManualOrderTrampoline.Queue.Count > 0 ? _updatesManualOrderTrampoline.Queue.Dequeue() : TaskInfo.WhenAll<PendingManualOrder>(new ITaskInfo[] { _snapshotPendingManualOrderTrampoline.Terminal, _snapshotHistoricManualOrderTrampoline.Terminal });
-                        var updated = dequeued.ContinueWith(continue_);
+                        var updated = dequeued.ContinueWith(continuation);
                         _updatesManualOrderTrampoline.Queue.Enqueue(updated);
                     }
                 }
@@ -279,7 +279,7 @@ namespace LORROTEC.L2.FrontEnd.Modules.ManualOrders.Manager
                 }
             }
 
-            else if (string.Equals(sender, "UMOS", StringComparison.InvariantCulture))
+            else if (string.Equals(messageType, "UMOS", StringComparison.InvariantCulture))
             {
                 try
                 {
@@ -287,10 +287,10 @@ namespace LORROTEC.L2.FrontEnd.Modules.ManualOrders.Manager
                     lock (_updatesManualOrderTrampoline.Queue)
                     {
                         TaskInfoAction<HistoricManualOrder> current = historicManualOrder => OnHistoricManualOrder(new HistoricManualOrderEventArgs(historicManualOrder));
-                        var continue_ = new TaskInfoContinuation<HistoricManualOrder>(
+                        var continuation = new TaskInfoContinuation<HistoricManualOrder>(
                             () => TaskInfo.FromAction<HistoricManualOrder>(updateHistoricManualOrder, current));
                         var dequeued = _updatesManualOrderTrampoline.Queue.Count > 0 ? _updatesManualOrderTrampoline.Queue.Dequeue() : TaskInfo.WhenAll<HistoricManualOrder>(new ITaskInfo[] { _snapshotPendingManualOrderTrampoline.Terminal, _snapshotHistoricManualOrderTrampoline.Terminal });
-                        var updated = dequeued.ContinueWith(continue_);
+                        var updated = dequeued.ContinueWith(continuation);
                         _updatesManualOrderTrampoline.Queue.Enqueue(updated);
                     }
                 }
