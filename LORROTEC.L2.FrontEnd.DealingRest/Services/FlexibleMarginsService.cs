@@ -24,25 +24,25 @@ namespace LORROTEC.L2.FrontEnd.DealingRest.Services
         {
         }
 
-        public MarginValuationResponse FlexibleMargins(IFlexibleMarginRequest IFlex)
+        public MarginValuationResponse FlexibleMargins(IFlexibleMarginRequest request)
         {
-            var response = GetAccountResponse(IFlex.Endpoint, IFlex.MethodType, IFlex, IFlex.Account);
-            IFlex.CallBack?.Invoke(new MarginValuationResponseWrapper(true, response, IFlex.CallBack));
+            var response = GetAccountResponse(request.Endpoint, request.MethodType, request, request.Account);
+            request.CallBack?.Invoke(new MarginValuationResponseWrapper(true, response, request.CallBack));
             return response;
         }
 
-        public bool TryFlexibleMargins(IFlexibleMarginRequest IFlex, out MarginValuationResponse output)
+        public bool TryFlexibleMargins(IFlexibleMarginRequest request, out MarginValuationResponse output)
         {
             try
             {
-                output = FlexibleMargins(IFlex);
+                output = FlexibleMargins(request);
                 return true;
             }
             catch (Exception ex)
             {
                 Logger.LogError("Flexible margins service exception", ex);
                 output = null;
-                IFlex.CallBack?.Invoke(new MarginValuationResponseWrapper(false, null, IFlex.CallBack));
+                request.CallBack?.Invoke(new MarginValuationResponseWrapper(false, null, request.CallBack));
                 return false;
             }
         }

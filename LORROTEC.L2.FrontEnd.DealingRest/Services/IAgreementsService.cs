@@ -16,7 +16,7 @@ namespace LORROTEC.L2.FrontEnd.DealingRest.Services
         /// Follows the Begin/End pattern: pass the returned IAsyncResult to EndAgreements to get
         /// the response.
         /// </summary>
-        IAsyncResult BeginAgreements(UnsignedAgreementsRequest AgreementsRequest, AsyncCallback asyncCallback, object state);
+        IAsyncResult BeginAgreements(UnsignedAgreementsRequest agreementsRequest, AsyncCallback asyncCallback, object state);
         AgreementsResponse EndAgreements(IAsyncResult asyncResult);
     }
 }

@@ -9,10 +9,10 @@ namespace LORROTEC.L2.FrontEnd.DealingRest.Services
     /// </summary>
     public interface IFlexibleMarginsService
     {
-        MarginValuationResponse FlexibleMargins(IFlexibleMarginRequest IFlex);
+        MarginValuationResponse FlexibleMargins(IFlexibleMarginRequest request);
         /// <summary>
         /// False means output holds no valid valuation.
         /// </summary>
-        bool TryFlexibleMargins(IFlexibleMarginRequest IFlex, out MarginValuationResponse output);
+        bool TryFlexibleMargins(IFlexibleMarginRequest request, out MarginValuationResponse output);
     }
 }

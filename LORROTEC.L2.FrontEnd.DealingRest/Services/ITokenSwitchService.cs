@@ -10,8 +10,8 @@ namespace LORROTEC.L2.FrontEnd.DealingRest.Services
     /// </summary>
     public interface ITokenSwitchService
     {
-        TokenSwitchResponse SwitchAccountTokens(TokenSwitchRequest TokenSwitchRequest);
-        IAsyncResult BeginSwitchAccount(TokenSwitchRequest TokenSwitchRequest, AsyncCallback asyncCallback, object state);
+        TokenSwitchResponse SwitchAccountTokens(TokenSwitchRequest tokenSwitchRequest);
+        IAsyncResult BeginSwitchAccount(TokenSwitchRequest tokenSwitchRequest, AsyncCallback asyncCallback, object state);
         TokenSwitchResponse EndSwitchAccount(IAsyncResult asyncResult);
     }
 }

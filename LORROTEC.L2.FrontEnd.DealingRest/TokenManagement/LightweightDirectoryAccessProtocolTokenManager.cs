@@ -18,9 +18,9 @@ namespace LORROTEC.L2.FrontEnd.DealingRest.TokenManagement
 
         public override void Login()
         {
-            var l2DealerAuthenticationService = new L2LdapAuthenticationService(DealingRestEnvironment, DealingRestWebProxy.DefaultWebProxy,
+            var l2LdapAuthenticationService = new L2LdapAuthenticationService(DealingRestEnvironment, DealingRestWebProxy.DefaultWebProxy,
                 DealingRestUserAgent.DefaultUserAgent, this);
-            l2DealerAuthenticationService.Authenticate(new AuthenticationRequest(DealingRestEnvironment.Username, DealingRestEnvironment.Password, null));
+            l2LdapAuthenticationService.Authenticate(new AuthenticationRequest(DealingRestEnvironment.Username, DealingRestEnvironment.Password, null));
         }
 
         public override IEnumerable<RestfulSecurityToken> GetSecurityTokens(string identifier, bool noSwitch)
