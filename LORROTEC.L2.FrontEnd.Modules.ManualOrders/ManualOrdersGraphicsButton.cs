@@ -320,8 +320,8 @@ namespace LORROTEC.L2.FrontEnd.Modules.ManualOrders
 
             // Centres the label, for example width 131 and text width 51 give X = 40; a label
             // wider than the control gets a negative offset.
-            retVal.X = (float)(((float)Width - retVal.Width) * 0.5);
-            retVal.Y = (float)(((float)Height - retVal.Height) * 0.5);
+            retVal.X = (float)((Width - retVal.Width) * 0.5);
+            retVal.Y = (float)((Height - retVal.Height) * 0.5);
 
             return retVal;
         }

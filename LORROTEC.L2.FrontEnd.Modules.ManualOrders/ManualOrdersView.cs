@@ -442,13 +442,11 @@ namespace LORROTEC.L2.FrontEnd.Modules.ManualOrders
             anyRecordFieldCellBaseStyle.StyleInfo.CellType = GridCellTypeName.Static;
             anyRecordFieldCellBaseStyle.StyleInfo.VerticalAlignment = GridVerticalAlignment.Middle;
 
-            var baseStyles = new[]
+            return new[]
                 {
                     columnHeaderCellBaseStyle,
                     anyRecordFieldCellBaseStyle
                 };
-
-            return baseStyles;
         }
 
         /// <summary>
@@ -499,7 +497,7 @@ namespace LORROTEC.L2.FrontEnd.Modules.ManualOrders
             rejectButtonColumnDescriptor.Appearance.AnyRecordFieldCell.Description = "Reject";
             rejectButtonColumnDescriptor.Appearance.AnyRecordFieldCell.TextColor = Color.White;
 
-            var columnDescriptors = new[]
+            return new[]
                 {
                     pendingOrderIdColumnDescriptor,
                     userColumnDescriptor,
@@ -517,13 +515,11 @@ namespace LORROTEC.L2.FrontEnd.Modules.ManualOrders
                     acceptButtonColumnDescriptor,
                     rejectButtonColumnDescriptor
                 };
-
-            return columnDescriptors;
         }
 
         private static GridVisibleColumnDescriptor[] GetPendingOrdersGridVisibleColumnDescriptors()
         {
-            var visibleColumnDescriptors = new[]
+            return new[]
                 {
                     new GridVisibleColumnDescriptor("PendingOrderId"),
                     new GridVisibleColumnDescriptor("User"),
@@ -541,8 +537,6 @@ namespace LORROTEC.L2.FrontEnd.Modules.ManualOrders
                     new GridVisibleColumnDescriptor("Accept"),
                     new GridVisibleColumnDescriptor("Reject")
                 };
-
-            return visibleColumnDescriptors;
         }
 
         private static GridColumnDescriptor[] GetCompletedOrdersGridColumnDescriptors()
@@ -578,7 +572,7 @@ namespace LORROTEC.L2.FrontEnd.Modules.ManualOrders
             var approverRejectorColumnDescriptor = new GridColumnDescriptor("ApproverRejector", "ApproverRejector", "Approver/Rejector", true, 140);
             var rejectionReasonColumnDescriptor = new GridColumnDescriptor("RejectionReason", "RejectionReason", "Rejection Reason", true, 140);
 
-            var columnDescriptors = new[]
+            return new[]
                 {
                     completedOrderIdColumnDescriptor,
                     userColumnDescriptor,
@@ -597,13 +591,11 @@ namespace LORROTEC.L2.FrontEnd.Modules.ManualOrders
                     approverRejectorColumnDescriptor,
                     rejectionReasonColumnDescriptor
                 };
-
-            return columnDescriptors;
         }
 
         private static GridVisibleColumnDescriptor[] GetCompletedOrdersGridVisibleColumnDescriptors()
         {
-            var visibleColumnDescriptors = new[]
+            return new[]
                 {
                     new GridVisibleColumnDescriptor("CompletedOrderId"),
                     new GridVisibleColumnDescriptor("User"),
@@ -622,8 +614,6 @@ namespace LORROTEC.L2.FrontEnd.Modules.ManualOrders
                     new GridVisibleColumnDescriptor("ApproverRejector"),
                     new GridVisibleColumnDescriptor("RejectionReason")
                 };
-
-            return visibleColumnDescriptors;
         }
 
         #endregion

@@ -314,9 +314,7 @@ namespace LORROTEC.L2.FrontEnd.Modules.ManualOrders
                 rejectView.RejectionReasons.Add(rejectionReason);
             }
 
-            var dialogueResult = rejectView.ShowDialog(this);
-
-            if (dialogueResult != DialogResult.OK)
+            if (rejectView.ShowDialog(this) != DialogResult.OK)
                 return;
 
             if (rejectView.Rejection == null)
@@ -353,9 +351,7 @@ namespace LORROTEC.L2.FrontEnd.Modules.ManualOrders
 
         private void ManualOrdersControllerOnPendingManualOrderChanged(object sender, PendingManualOrderChangedEventArgs args)
         {
-            var action = args.Action;
-
-            switch (action)
+            switch (args.Action)
             {
                 case ManualOrderChangedAction.Added:
                     AddPendingManualOrder(args.PendingManualOrder);
@@ -437,9 +433,7 @@ namespace LORROTEC.L2.FrontEnd.Modules.ManualOrders
 
         private void ManualOrdersControllerOnHistoricManualOrderChanged(object sender, HistoricManualOrderChangedEventArgs args)
         {
-            var action = args.Action;
-
-            switch (action)
+            switch (args.Action)
             {
                 case ManualOrderChangedAction.Added:
                     AddHistoricManualOrder(args.HistoricManualOrder);

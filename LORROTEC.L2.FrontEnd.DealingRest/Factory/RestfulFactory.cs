@@ -43,7 +43,6 @@ namespace LORROTEC.L2.FrontEnd.DealingRest.Factory
         public TService CreateService<TService>() where TService : DealingRestService
         {
             var result = default(TService);
-            Type t = typeof(TService);
 
             try
             {
@@ -53,7 +52,7 @@ namespace LORROTEC.L2.FrontEnd.DealingRest.Factory
             }
             catch (Exception ex)
             {
-                Logger.LogError("Failed to create rest service of type: " + t.FullName, ex);
+                Logger.LogError("Failed to create rest service of type: " + typeof(TService).FullName, ex);
             }
             return result;
         }
@@ -62,7 +61,6 @@ namespace LORROTEC.L2.FrontEnd.DealingRest.Factory
                                                                                         where TEnvironment : DealingRestEnvironment
         {
             var result = default(TService);
-            Type t = typeof(TService);
 
             try
             {
@@ -74,7 +72,7 @@ namespace LORROTEC.L2.FrontEnd.DealingRest.Factory
             }
             catch (Exception ex)
             {
-                Logger.LogError("Failed to create rest service of type: " + t.FullName, ex);
+                Logger.LogError("Failed to create rest service of type: " + typeof(TService).FullName, ex);
             }
             return result;
         }

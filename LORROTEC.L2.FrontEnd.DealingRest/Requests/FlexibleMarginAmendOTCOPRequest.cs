@@ -62,8 +62,7 @@ namespace LORROTEC.L2.FrontEnd.DealingRest.Requests
         public override string ToString()
         {
             StringBuilder builder = new StringBuilder();
-            PropertyInfo[] properties = GetType().GetProperties();
-            foreach (PropertyInfo property in properties)
+            foreach (PropertyInfo property in GetType().GetProperties())
             {
                 string propName = property.Name;
                 if (propName == "CallBack") // this isn't a serialiseable property
@@ -74,10 +73,10 @@ namespace LORROTEC.L2.FrontEnd.DealingRest.Requests
                 object value = property.GetValue(this, null);
                 if (value != null)
                 {
-                    _ = builder.Append(propName);
-                    _ = builder.Append(": ");
-                    _ = builder.Append(value);
-                    _ = builder.Append(Environment.NewLine);
+                    builder.Append(propName);
+                    builder.Append(": ");
+                    builder.Append(value);
+                    builder.Append(Environment.NewLine);
                 }
             }
             return builder.ToString();

@@ -89,8 +89,7 @@ namespace LORROTEC.L2.FrontEnd.DealingRest.Requests
         public override string ToString()
         {
             var builder = new System.Text.StringBuilder();
-            System.Reflection.PropertyInfo[] properties = this.GetType().GetProperties();
-            foreach (PropertyInfo property in properties)
+            foreach (PropertyInfo property in this.GetType().GetProperties())
             {
                 string propName = property.Name;
                 // Matched by name only, so renaming CallBack would bring the delegate into the

@@ -244,7 +244,7 @@ namespace LORROTEC.L2.FrontEnd.DealingRest.Requests
         // delegate print.
         if (!(property.Name == "CallBack"))
         {
-          object obj = property.GetValue((object) this, (object[]) null);
+          object obj = property.GetValue(this, null);
           if (obj != null)
           {
             stringBuilder.Append(property.Name);

@@ -65,16 +65,14 @@ namespace LORROTEC.L2.FrontEnd.DealingRest.Services
             }
             // Non-OK statuses go through the generic processing, which is expected to throw the
             // typed exception caught below.
-            var processedResponse = ProcessRestResponse(restResponse);
-            return processedResponse;
+            return ProcessRestResponse(restResponse);
         }
 
         public AgreementsResponse GetUnsignedAgreements(IAgreementsRequest request)
         {
             try
             {
-                var response = AgreementsCore(request);
-                return response;
+                return AgreementsCore(request);
             }
             catch (RestfulException<GlobalErrorsResponse> restfulException)
             {
@@ -86,8 +84,7 @@ namespace LORROTEC.L2.FrontEnd.DealingRest.Services
                     throw;
                 }
                 TokenManager.RenewSecurityTokens();
-                var response = AgreementsCore(request);
-                return response;
+                return AgreementsCore(request);
             }
         }
     }

@@ -47,16 +47,14 @@ namespace LORROTEC.L2.FrontEnd.DealingRest.Services
             var parameters = GetParameters(securityTokens);
             var restRequest = GetRestRequest("reverseTrade", Method.POST, reverseTradeRequest, parameters);
             var restResponse = GetRestResponse(restRequest, RestBaseUrls.deal);
-            var processedResponse = ProcessRestResponse(restResponse);
-            return processedResponse;
+            return ProcessRestResponse(restResponse);
         }
 
         public ReverseTradeResponse ReverseTrade(ReverseTradeRequest reverseTradeRequest)
         {
             try
             {
-                var response = ReverseTradeCore(reverseTradeRequest);
-                return response;
+                return ReverseTradeCore(reverseTradeRequest);
             }
             catch (RestfulException<GlobalErrorsResponse> restfulException)
             {
@@ -69,8 +67,7 @@ namespace LORROTEC.L2.FrontEnd.DealingRest.Services
                 // Renew must precede the retry, since the retry fetches tokens again from the
                 // shared cache. A second failure is not caught, so there is at most one retry.
                 TokenManager.RenewSecurityTokens();
-                var response = ReverseTradeCore(reverseTradeRequest);
-                return response;
+                return ReverseTradeCore(reverseTradeRequest);
             }
         }
     }

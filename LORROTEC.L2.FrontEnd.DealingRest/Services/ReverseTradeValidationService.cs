@@ -49,16 +49,14 @@ namespace LORROTEC.L2.FrontEnd.DealingRest.Services
             var restRequest = GetRestRequest("getOrderDetails", Method.POST, reverseTradeValidationRequest, parameters);
             restRequest.AddQueryParameter("accountId", reverseTradeValidationRequest.AccountId);
             var restResponse = GetRestResponse(restRequest, RestBaseUrls.deal);
-            var processedResponse = ProcessRestResponse(restResponse);
-            return processedResponse;
+            return ProcessRestResponse(restResponse);
         }
 
         public ReverseTradeValidationResponse ReverseTradeValidation(ReverseTradeValidationRequest reverseTradeValidationRequest)
         {
             try
             {
-                var response = ReverseTradeValidationCore(reverseTradeValidationRequest);
-                return response;
+                return ReverseTradeValidationCore(reverseTradeValidationRequest);
             }
             catch (RestfulException<GlobalErrorsResponse> restfulException)
             {
@@ -71,8 +69,7 @@ namespace LORROTEC.L2.FrontEnd.DealingRest.Services
                 }
                 // After renewal the core runs again and its exceptions go straight to the caller.
                 TokenManager.RenewSecurityTokens();
-                var response = ReverseTradeValidationCore(reverseTradeValidationRequest);
-                return response;
+                return ReverseTradeValidationCore(reverseTradeValidationRequest);
             }
         }
     }

@@ -35,8 +35,7 @@ namespace LORROTEC.L2.FrontEnd.DealingRest.TokenManagement
         protected static Parameter GetSecurityTokenParameter(string headerName, IEnumerable<Parameter> headers)
         {
             var parameterList = new List<Parameter>(headers);
-            var parameter = parameterList.Find(header => header.Name == headerName);
-            return parameter;
+            return parameterList.Find(header => header.Name == headerName);
         }
     }
 }
