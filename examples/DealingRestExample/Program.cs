@@ -42,61 +42,61 @@ namespace DealingRestExample
 
             var factory = RestfulFactory.GetInstance;
             var tokenManager = (RestfulTokenManager)factory.TokenManager;
-            Show("R1 set-up", $"{factory.Environment.GetType().Name} at {factory.Environment.BaseUrl}, {tokenManager.GetType().Name}");
+            Show("set-up", $"{factory.Environment.GetType().Name} at {factory.Environment.BaseUrl}, {tokenManager.GetType().Name}");
             tokenManager.Login();
-            Show("R2 log in", Tokens(tokenManager));
+            Show("log in", Tokens(tokenManager));
             tokenManager.RenewSecurityTokens();
-            Show("R3 renew", Tokens(tokenManager));
+            Show("renew", Tokens(tokenManager));
             tokenManager.GetSecurityTokens("ACC2", false);
-            Show("R4 tokens for ACC2", Tokens(tokenManager));
+            Show("tokens for ACC2", Tokens(tokenManager));
             tokenManager.GetSecurityTokens("ACC1", true);
-            Show("R4 tokens for ACC1 (no switch)", Tokens(tokenManager));
+            Show("tokens for ACC1 (no switch)", Tokens(tokenManager));
 
             var validation = factory.CreateService<ReverseTradeValidationService>();
             validation.ReverseTradeValidation(new ReverseTradeValidationRequest("ACC1", "03-12-2026", "ORD1003"));
-            Show("R7 validate reversal of ORD1003", "valid");
+            Show("validate reversal of ORD1003", "valid");
             var reverse = factory.CreateService<ReverseTradeService>();
             reverse.ReverseTrade(new ReverseTradeRequest("dealer1", "ACC1", "ORD1003", "03-12-2026"));
-            Show("R6 reverse ORD1003", "done");
+            Show("reverse ORD1003", "done");
             reverse.EndReverseTrade(reverse.BeginReverseTrade(new ReverseTradeRequest("dealer1", "ACC1", "ORD1002", "02-12-2026"), null, null));
-            Show("R6 reverse ORD1002 (Begin/End)", "done");
+            Show("reverse ORD1002 (Begin/End)", "done");
 
             var agreements = factory.CreateService<AgreementsService, AgreementsEnvironment>();
-            Show("R8 unsigned agreements of CL001", agreements.GetUnsignedAgreements(new UnsignedAgreementsRequest("CL001")).HasUnsignedAgreements);
+            Show("unsigned agreements of CL001", agreements.GetUnsignedAgreements(new UnsignedAgreementsRequest("CL001")).HasUnsignedAgreements);
 
             var margins = factory.CreateService<FlexibleMarginsService>();
             var create = new FlexibleMarginCreateOTCOPRequest
             {
                 Account = "ACC1", Epic = "UA.D.AAPL.CASH.IP", Direction = "BUY", Size = "5", Level = "150", GuaranteedStop = "true",
-                CallBack = wrapper => Show("R9 callback", wrapper.Success)
+                CallBack = wrapper => Show("callback", wrapper.Success)
             };
-            Show("R9 margin of a new OTC position", margins.FlexibleMargins(create));
+            Show("margin of a new OTC position", margins.FlexibleMargins(create));
             var amend = new FlexibleMarginAmendDMAWORequest { Account = "ACC1", DealId = "DIAAA1", OrderSize = "20", Level = "150.5" };
-            Show("R9 margin of amending DIAAA1", margins.FlexibleMargins(amend));
+            Show("margin of amending DIAAA1", margins.FlexibleMargins(amend));
 
             var charges = factory.CreateService<EstimateChargesService>();
             var estimate = charges.EstimateCharges(new StockbrokingChargeEstimateL2Request("KA.D.VOD.CASH.IP", "BUY", "0.72", "GBP", "1000", "ACC1", "L2"));
-            Show("R10 charges of buying 1000 KA.D.VOD.CASH.IP at 0.72", estimate.TotalChargesAndCommissionTradeCurrency);
+            Show("charges of buying 1000 KA.D.VOD.CASH.IP at 0.72", estimate.TotalChargesAndCommissionTradeCurrency);
             var orderSize = factory.CreateService<EstimateOrderSizeService>();
             var sized = orderSize.EstimateOrderSize(new StockbrokingEstimateOrderSizeL2Request("UA.D.AAPL.CASH.IP", "BUY", "150", "USD", "1000", "GBP", "ACC1"));
-            Show("R11 order size for 1000 GBP of UA.D.AAPL.CASH.IP at 150", $"{sized.Size}, total {JsonConvert.SerializeObject(sized.Charges.TotalUsersBaseCurrency)}");
+            Show("order size for 1000 GBP of UA.D.AAPL.CASH.IP at 150", $"{sized.Size}, total {JsonConvert.SerializeObject(sized.Charges.TotalUsersBaseCurrency)}");
             var today = DateTime.Today.ToString("dd/MM/yyyy", System.Globalization.CultureInfo.InvariantCulture);
             var history = factory.CreateService<LedgerHistoryService>().LedgerHistory(new LedgerHistoryRequest("ACC1", "01/12/2026", today, 1, 10));
-            Show("R12 ledger history of ACC1", string.Join(", ", history.Payload.TxnHistory.Select(t => $"{t.TradeDate} {t.SummaryCode} {t.OrderID}")));
+            Show("ledger history of ACC1", string.Join(", ", history.Payload.TxnHistory.Select(t => $"{t.TradeDate} {t.SummaryCode} {t.OrderID}")));
             var historyV2 = factory.CreateService<LedgerHistoryService2>().LedgerHistory(new LedgerHistoryRequest("ACC1", "01/12/2026", today, 2, 2));
-            Show("R12 ledger history v2, page 2 of 2 rows", string.Join(", ", historyV2.Payload.TxnHistory.Select(t => $"{t.TradeDate} {t.SummaryCode} {t.OrderID} {t.TradeValue}")));
+            Show("ledger history v2, page 2 of 2 rows", string.Join(", ", historyV2.Payload.TxnHistory.Select(t => $"{t.TradeDate} {t.SummaryCode} {t.OrderID} {t.TradeValue}")));
             var details = factory.CreateService<LedgerHistoryDetailsService>().LedgerHistoryDetails(new LedgerHistoryDetailsRequest("ACC1", "01/12/2026", "ORD1001"));
-            Show("R13 ledger details of ORD1001", details.Payload.TxnDetails.Cash.Single().Narrative);
+            Show("ledger details of ORD1001", details.Payload.TxnDetails.Cash.Single().Narrative);
             var detailsV2 = factory.CreateService<LedgerHistoryDetailsServiceV2>().LedgerHistoryDetails(new LedgerHistoryDetailsRequest("ACC1", today, "ORD1003"));
-            Show("R13 ledger details v2 of ORD1003's reversal", detailsV2.Payload.TxnDetails.Cash.Single().Narrative);
+            Show("ledger details v2 of ORD1003's reversal", detailsV2.Payload.TxnDetails.Cash.Single().Narrative);
             var market = factory.CreateService<MarketService>().MarketSummary(new MarketInfoRequest("ACC1", "KA.D.VOD.CASH.IP"));
-            Show("R14 market summary of KA.D.VOD.CASH.IP", market);
+            Show("market summary of KA.D.VOD.CASH.IP", market);
 
             var fundamentals = new ReutersFundamentalsService().GetFundaForSymbol("UA.D.AAPL.CASH.IP");
-            Show("R15 fundamentals", fundamentals?.fundamentals.companyDescription);
+            Show("fundamentals", fundamentals?.fundamentals.companyDescription);
 
             tokenManager.Logout();
-            Show("R5 log out", $"logged in: {factory.Environment.IsLoggedIn}, tokens: [{Tokens(tokenManager)}]");
+            Show("log out", $"logged in: {factory.Environment.IsLoggedIn}, tokens: [{Tokens(tokenManager)}]");
         }
     }
 }

@@ -16,7 +16,7 @@ using Xunit;
 namespace LORROTEC.L2.FrontEnd.Tests.DealingRest
 {
     /// <summary>
-    /// Jobs R2–R15 through RestfulFactory, against the stand-in dealing server that test.sh
+    /// The library's calls through RestfulFactory, against the stand-in dealing server that test.sh
     /// starts (the process's http_proxy points at it). The factory is built once, on a dealer's
     /// Demo session for ACC1.
     /// </summary>

@@ -14,8 +14,9 @@ using static LORROTEC.L2.FrontEnd.Tests.ManualOrders.Messages;
 namespace LORROTEC.L2.FrontEnd.Tests.ManualOrders
 {
     /// <summary>
-    /// Jobs M1–M6 through the real views, controller and manager, with the stand-in order server
-    /// on its default data file (fresh for each test) and the window shown under Xvfb.
+    /// Opening, live updates, accept, reject and close through the real views, controller and
+    /// manager, with the stand-in order server on its default data file (fresh for each test) and
+    /// the window shown under Xvfb.
     /// </summary>
     public class WindowTests : IDisposable
     {
